@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AnimationClearSave : MonoBehaviour {
+	public void ClearSave() {
+		Debug.LogError ("Clear save is disabled!");
+	}
+}

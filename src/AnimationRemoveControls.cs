@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AnimationRemoveControls : MonoBehaviour {
+	public void RemoveControls() {
+		SingletonBehaviour<MoosmanController>.Instance.enabled = false;
+	}
+}

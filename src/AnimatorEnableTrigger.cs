@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AnimatorEnableTrigger : TriggerBehaviour {
+	public Animator toEnable;
+
+	protected override void TriggerAction(){
+		toEnable.enabled = true;
+	}
+}

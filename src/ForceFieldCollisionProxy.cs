@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ForceFieldCollisionProxy : MonoBehaviour {
+	
+	public MoosemanForceFieldController controller;
+
+	private void OnCollisionEnter2D(Collision2D coll) {
+	}
+
+	private void OnTriggerEnter2D(Collider2D other) {
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GameData
+{
+    public string sceneName;
+    public int spawnPointId;
+}

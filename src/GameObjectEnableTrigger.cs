@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GameObjectEnableTrigger : TriggerBehaviour {
+
+	public GameObject toEnable;
+
+	protected override void TriggerAction () {
+		toEnable.SetActive(true);
+	}
+}

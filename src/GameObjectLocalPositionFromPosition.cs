@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GameObjectLocalPositionFromPosition : PVNBehaviour {
+
+	public GameObject target;
+	public float startY;
+	public float endY;
+
+	protected override void Interpolation() {
+        if (pvn.entered) {
+            Vector3 position = target.transform.localPosition;        
+            float localY = Mathf.Lerp(startY, endY, pvn.value);
+            position.y = localY;
+            target.transform.localPosition = position;
+        }
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class GameObjectScaleFromPosition : PVNBehaviour {
+
+	public GameObject target;
+	public bool useScaleX;
+	public float startScaleX;
+	public float endScaleX;
+	public bool useScaleY;
+	public float startScaleY;
+	public float endScaleY;
+
+	protected override void Interpolation() {
+        if (pvn.entered) {
+            Vector3 scale = target.transform.localScale;
+
+            if (useScaleX) {
+                float localScaleX = Mathf.Lerp(startScaleX, endScaleX, pvn.value);
+                scale.x = localScaleX;
+            }
+
+            if (useScaleY) {
+                float localScaleY = Mathf.Lerp(startScaleY, endScaleY, pvn.value);
+                scale.y = localScaleY;
+            }
+
+            target.transform.localScale = scale;
+        }
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LocalizedImageData {
+	public string language;
+	public Sprite data;
+}

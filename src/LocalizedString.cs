@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LocalizedString
+{
+	public LocalizationTextData[] localTexts;
+    
+    public string localizedString;
+}

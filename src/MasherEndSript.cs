@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MasherEndSript : MonoBehaviour {
+
+	public virtual void MashEnded () {
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MoosemanSpiritHeadMarker : MonoBehaviour 
+{
+	void Start () 
+	{
+	
+	}
+	
+	void Update () 
+	{
+	
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class SimpleSpiritCollection : SimpleSpriteCollection
+{
+    protected override void Start()
+    {
+        base.Start();
+        SingletonBehaviour<SpiritWorld>.Instance.RegisterSpirit(this);
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SimpleSpriteCollection : Incarnation
+{
+    private List<SpriteRenderer> sprites;
+
+    protected override void Start()
+    {
+        SpriteRenderer[] spritesRenderers = GetComponentsInChildren<SpriteRenderer>();
+
+        sprites = new List<SpriteRenderer>(spritesRenderers);
+        SetColor(0);
+    }
+
+    protected override void SetColor(float colorAlpha)
+    {
+        foreach (SpriteRenderer sprite in sprites)
+        {
+            SetSpriteColor(sprite, colorAlpha);
+        }
+    }
+
+    protected override Color GetColor() 
+    {
+        return sprites[0].color;
+    }
+}

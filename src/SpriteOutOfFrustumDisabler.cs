@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class SpriteOutOfFrustumDisabler : MonoBehaviour
+{
+    public SpriteRenderer sprite;
+    public Transform target;
+    
+    public Camera camera;
+    
+    public float xTolerance;
+
+    private void Update()
+    {
+        if(InBounds() && !sprite.enabled)
+        {
+            sprite.enabled = true;
+        }
+        else if(!InBounds() && sprite.enabled)
+        {
+            sprite.enabled = false;
+        }
+    }
+    
+    private bool InBounds()
+    {
+        float screenCenterX = camera.transform.position.x;
+
+        float orthographicSize = camera.orthographicSize;
+        float tan = orthographicSize * camera.aspect;
+
+        float targetX = target.position.x;
+
+        return targetX < screenCenterX + tan + xTolerance
+            && targetX > screenCenterX - tan - xTolerance;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TitleMusicMarker : MonoBehaviour {
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,8 @@
+public class VoipelCollectible : TriggerBehaviour {
+    public int id;
+    public VoipelCollection collection;
+
+    protected override void TriggerAction() {
+        collection.CollectCollectible(id);
+    }
+}

@@ -1,0 +1,5 @@
+public class VorsaKillTrigger : TriggerBehaviour {
+    protected override void TriggerAction() {
+        Vorsa.Instance.GetComponent<Animator>().SetTrigger("Kill");
+    }
+}
