@@ -39,6 +39,6 @@ public class GameObjectSmoothFollowTrigger : DoubleEndedTriggerBehaviour {
 	}
 
 	private bool CanBeFollowed() {
-		return onlyLit && SingletonBehaviour<MoosemanForceFieldController>.Instance.ForceFieldActivated;
+		return !onlyLit || SingletonBehaviour<MoosemanForceFieldController>.Instance.ForceFieldActivated;
 	}
 }

@@ -24,7 +24,7 @@ public class LevelLoader : SingletonBehaviour<LevelLoader>
 
         this.levelName = levelName;
         LevelLoader.loadedAction = loadedAction;
-        LoadLevelSync();
+        StartCoroutine(LoadLevelAsync());
     }
 
 	public void LoadLevel(string levelName)

@@ -15,8 +15,7 @@ public class MoosemanFootsteps : SingletonBehaviour<MoosemanFootsteps>
 	}
 
     /// <summary>
-    /// Keys are the Tag strings exactly as entered, but OnCollisionStay2D looks them up lowercased,
-    /// so a Tag needs to be lowercase to be found.
+    /// Keys are the Tag strings lowercased, as OnCollisionStay2D looks them up.
     /// </summary>
     Dictionary<string, StepsSounds> footstepsDictionary = new Dictionary<string, StepsSounds>();
     public StepsSounds[] Footsteps;
@@ -35,7 +34,7 @@ public class MoosemanFootsteps : SingletonBehaviour<MoosemanFootsteps>
 			foreach (StepsSounds sounds in Footsteps)
 			{
 				// A duplicate Tag throws here, because Dictionary.Add rejects repeated keys.
-				footstepsDictionary.Add(sounds.Tag, sounds);
+				footstepsDictionary.Add(sounds.Tag.ToLower(), sounds);
 			}
 		}
 		else

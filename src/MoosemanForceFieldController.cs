@@ -63,6 +63,7 @@ public class MoosemanForceFieldController : SingletonBehaviour<MoosemanForceFiel
         CollidersSetActive(false);
 
         animator.SetTrigger("DisableField");
+        fieldSound.Stop();
     }
 
     void EnableForceField()
@@ -77,6 +78,7 @@ public class MoosemanForceFieldController : SingletonBehaviour<MoosemanForceFiel
         animator.SetTrigger("EnableField");
 
         enableSound.Play();
+        fieldSound.Play();
     }
 
     /// <summary>

@@ -83,7 +83,10 @@ public class SpiderPressurePlateManager : MonoBehaviour
     {
         if (IsCorrect())
         {
-            SolvedAction();
+            if (iteration < 2)
+                NextIteration();
+            else
+                SolvedAction();
         }
         else
         {

@@ -92,7 +92,7 @@ public class SpiderPuzzleArt : MonoBehaviour {
 	{
 		foreach (SpriteRenderer sprite in previousPart)
 		{
-			sprite.color = Color.Lerp(sprite.color, humanColor, t);
+			sprite.color = Color.Lerp(sprite.color, humanColor, t1);
 		}
 	}
 	void ColorCurrentPart()

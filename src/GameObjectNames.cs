@@ -1,0 +1,3 @@
+public class GameObjectNames {
+	public static string MOOSEMAN = "Mooseman";
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PressurePlateAction : MonoBehaviour {
+    public virtual void PressedAction() {
+    }
+}
