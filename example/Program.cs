@@ -79,7 +79,7 @@ static class Program
         Box(spawn, 1, 4, true);
         spawn.AddComponent<SpawnPoint>().id = 1;
         Box(Make("SpiritEnabler", 5, 0), 1, 4, true).gameObject.AddComponent<SpiritWorldAbilityEnablerTrigger>();
-        Box(Make("KillZone", 9, 0), 1, 4, true).gameObject.AddComponent<KillSpawn>().hintTexts = new string[0];
+        Box(Make("KillZone", 9, 0), 1, 4, true).gameObject.AddComponent<KillSpawn>();
     }
 
     static void Main()

@@ -54,7 +54,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
+        float volume_ = 1f;
+        public float volume { get { return volume_; } set { volume_ = Mathf.Clamp01(value); } }
         public float pitch = 1f;
         public bool loop;
         public bool mute;

@@ -67,9 +67,25 @@ namespace UnityEngine
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (go.GetComponent(req.m_Type0) == null) AddComponent(go, req.m_Type0);
             var c = (Component)Activator.CreateInstance(type, true);
+            InitSerialized(c);
             Attach(go, c);
             if (c is MonoBehaviour mb && !Deferred && go.activeInHierarchy) Awaken(mb);
             return c;
+        }
+
+        /// <summary>As in the engine, a script's serialized strings, arrays, lists and plain classes are never null.</summary>
+        static void InitSerialized(object o)
+        {
+            for (Type t = o.GetType(); t != null && t.Assembly != engineAssembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Type ft = f.FieldType;
+                    if (f.GetValue(o) != null || f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                    if (ft == typeof(string)) f.SetValue(o, "");
+                    else if (ft.IsArray) f.SetValue(o, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null)
+                        f.SetValue(o, Activator.CreateInstance(ft));
+                }
         }
 
         static IEnumerable<MonoBehaviour> Behaviours()
@@ -323,7 +339,8 @@ namespace UnityEngine
         {
             if (!(original is GameObject) && !(original is Component))
             {
-                var copy = (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+                var copy = original is Material m ? new Material(m)
+                    : (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
