@@ -64,4 +64,26 @@ public class J34_BowHunt : World
     {
         Assert.True((Shoot(Bow(), 9) - new Vector2(6, 2.5f)).magnitude < 1e-3f);
     }
+
+    [Fact]
+    public void HidingKeepsTheAwareMooseCalm()
+    {
+        Make<PeraHunter>(Vector3.zero);
+        var player = Player(Vector3.zero);
+        Zone<PeraHidingPlace>(Vector3.zero);
+        var moose = Make("moose", new Vector3(20, 0, 0), typeof(Rigidbody2D), typeof(Animator), typeof(MoosePhysics), typeof(MooseAwareness));
+        var physics = moose.GetComponent<MoosePhysics>();
+        physics.rb = moose.GetComponent<Rigidbody2D>();
+        physics.velocity = new Vector2(5, 0);
+        var awareness = moose.GetComponent<MooseAwareness>();
+        awareness.animator = moose.GetComponent<Animator>();
+        Step(2);
+        awareness.TurnOnAware();
+        Step(5);
+        Assert.Equal(Vector2.zero, physics.rb.velocity);
+        player.transform.position = new Vector3(-5, 0, 0);
+        Step(2);
+        Assert.True(awareness.animator.GetBool("Startled"));
+        Assert.Equal(new Vector2(5, 0), physics.rb.velocity);
+    }
 }

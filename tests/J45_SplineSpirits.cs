@@ -29,6 +29,27 @@ public class J45_SplineSpirits : World
     }
 
     [Fact]
+    public void FieldBouncesAGoodSpiritBack()
+    {
+        Make("hit", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(ForceFieldCollision));
+        var hit = ForceFieldCollision.Instance;
+        hit.particles = hit.GetComponent<ParticleSystem>();
+        hit.sound = hit.GetComponent<AudioSource>();
+        var chud = Chud(typeof(KillSpawn), typeof(ParticleSystem), typeof(SplineChudBounceTrigger));
+        var bounce = chud.GetComponent<SplineChudBounceTrigger>();
+        bounce.splineWalker = chud.GetComponent<SplineWalker>();
+        bounce.bounceParticles = chud.GetComponent<ParticleSystem>();
+        bounce.bounceDelay = 0.2f;
+        bounce.triggerDelay = 0.5f;
+        float x = Until(bounce);
+        Assert.False(chud.GetComponent<KillSpawn>().enabled);
+        Assert.True(hit.particles.isPlaying);
+        Step(30);
+        Assert.True(chud.transform.position.x < x - 0.5f);
+        Assert.True(chud.GetComponent<KillSpawn>().enabled);
+    }
+
+    [Fact]
     public void FieldKillsABadSpiritAndDeathBringsAFreshOne()
     {
         var fx = Make("effect", Vector3.zero, typeof(Animator), typeof(AudioSource), typeof(DeathEffect));
