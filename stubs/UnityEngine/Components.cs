@@ -59,16 +59,11 @@ namespace UnityEngine
         public float pitch = 1f;
         public bool loop;
         public bool mute;
-        public bool playOnAwake = true;
         public float time;
-        public Audio.AudioMixerGroup outputAudioMixerGroup;
         bool playing;
         public bool isPlaying { get { return playing; } }
         public void Play() { playing = true; time = 0; }
-        public void Play(ulong delay) { Play(); }
         public void Stop() { playing = false; }
-        public void Pause() { playing = false; }
-        public void UnPause() { playing = true; }
         public void PlayOneShot(AudioClip oneShot) { PlayOneShot(oneShot, 1f); }
         public void PlayOneShot(AudioClip oneShot, float volumeScale) { lastOneShot = oneShot; }
         /// <summary>The clip of the last PlayOneShot (stand-in only, read by tests).</summary>
@@ -86,28 +81,19 @@ namespace UnityEngine
         public int width = 1, height = 1;
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
-
     public class RenderTexture : Texture
     {
         public int depth;
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
         public void Release() { }
-        public bool Create() { return true; }
     }
 
     public class Sprite : Object
     {
-        public Texture2D texture;
-        public Rect rect;
     }
 
     public class Shader : Object
     {
-        public static Shader Find(string name) { return new Shader { name = name }; }
     }
 
     public class Material : Object
@@ -117,14 +103,12 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { shader = source.shader; foreach (var p in source.properties) properties[p.Key] = p.Value; }
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public void SetColor(string name, Color value) { properties[name] = value; }
         public Color GetColor(string name) { return properties.TryGetValue(name, out var v) ? (Color)v : Color.white; }
         public void SetFloat(string name, float value) { properties[name] = value; }
         public float GetFloat(string name) { return properties.TryGetValue(name, out var v) ? (float)v : 0f; }
         public void SetTexture(string name, Texture value) { properties[name] = value; }
         public Texture GetTexture(string name) { return properties.TryGetValue(name, out var v) ? (Texture)v : null; }
-        public bool HasProperty(string name) { return properties.ContainsKey(name); }
     }
 
     public class Renderer : Component
@@ -173,34 +157,17 @@ namespace UnityEngine
     {
         bool playing;
         public Color startColor = Color.white;
-        public float startSize = 1f, startLifetime = 5f, startSpeed = 5f;
-        public bool loop = true;
-        public int particleCount;
         public bool isPlaying { get { return playing; } }
-        public bool isStopped { get { return !playing; } }
-        public bool IsAlive() { return playing || particleCount > 0; }
-        public bool IsAlive(bool withChildren) { return IsAlive(); }
+        public bool IsAlive() { return playing; }
         public void Play() { playing = true; }
-        public void Play(bool withChildren) { Play(); }
-        public void Stop() { playing = false; particleCount = 0; }
-        public void Stop(bool withChildren) { Stop(); }
-        public void Pause() { playing = false; }
-        public void Clear() { particleCount = 0; }
-        public void Emit(int count) { particleCount += count; }
+        public void Stop() { playing = false; }
+        public void Clear() { }
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
-        public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
-        public float depth;
-        public int cullingMask = -1;
-        public Color backgroundColor;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public RenderTexture targetTexture;
         float? aspect_;
         public float aspect { get { return aspect_ ?? (float)pixelWidth / pixelHeight; } set { aspect_ = value; } }
@@ -228,18 +195,6 @@ namespace UnityEngine
             float h = orthographicSize * 2, w = h * aspect;
             return transform.TransformPoint(new Vector3((v.x - 0.5f) * w, (v.y - 0.5f) * h, v.z));
         }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            Vector3 v = WorldToViewportPoint(p);
-            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
-        }
-        public Vector3 ScreenToWorldPoint(Vector3 p) { return ViewportToWorldPoint(new Vector3(p.x / pixelWidth, p.y / pixelHeight, p.z)); }
-        public void Render() { }
     }
 
-    public class Light : Behaviour
-    {
-        public float intensity = 1f;
-        public Color color = Color.white;
-    }
 }

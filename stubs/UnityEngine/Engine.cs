@@ -204,7 +204,6 @@ namespace UnityEngine
             Broadcast("LateUpdate");
             EndOfFrame();
             Time.time += Time.deltaTime;
-            Time.unscaledTime += EngineHost.DeltaTime;
             Input.EndFrame();
             inFrame = false;
         }
@@ -449,7 +448,7 @@ namespace UnityEngine
         {
             var old = SceneManager.active;
             foreach (var go in objects.ToList())
-                if (!go.destroyed && go.transform.parent == null && !go.persistent) DestroyNow(go);
+                if (!go.destroyed && go.transform.parent == null) DestroyNow(go);
             destroyQueue.Clear();
             SceneManager.active = new Scene(scene.name, scene.index);
             bool outer = inFrame;

@@ -11,10 +11,9 @@ namespace UnityEngine
         public static float deltaTime = EngineHost.DeltaTime;
         public static float fixedDeltaTime = EngineHost.DeltaTime;
         public static float unscaledDeltaTime = EngineHost.DeltaTime;
-        public static float time, unscaledTime;
+        public static float time;
         public static float timeScale = 1f;
         public static int frameCount;
-        public static float timeSinceLevelLoad { get { return time; } }
     }
 
     public enum KeyCode
@@ -25,13 +24,10 @@ namespace UnityEngine
         Mouse0, Mouse1, Mouse2, Joystick1Button0, Joystick1Button1, Joystick1Button2, Joystick1Button3
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
     {
         public Vector2 position;
-        public int fingerId;
-        public TouchPhase phase;
     }
 
     public static class Input
@@ -53,17 +49,12 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out var v) ? v : 0f; }
         public static float GetAxisRaw(string axisName) { float v = GetAxis(axisName); return v > 0 ? 1f : v < 0 ? -1f : 0f; }
-        public static bool GetButton(string buttonName) { return GetAxis(buttonName) != 0; }
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !prevKeys.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return !keys.Contains(key) && prevKeys.Contains(key); }
-        public static bool GetMouseButton(int button) { return mouse.Contains(button); }
         public static bool GetMouseButtonDown(int button) { return mouse.Contains(button) && !prevMouse.Contains(button); }
         public static bool GetMouseButtonUp(int button) { return !mouse.Contains(button) && prevMouse.Contains(button); }
-        public static bool anyKey { get { return keys.Count > 0 || mouse.Count > 0; } }
         public static bool anyKeyDown { get { return keys.Any(k => !prevKeys.Contains(k)) || mouse.Any(m => !prevMouse.Contains(m)); } }
         public static Touch[] touches { get { return touchList; } }
-        public static int touchCount { get { return touchList.Length; } }
     }
 
     public static class Screen
@@ -75,9 +66,7 @@ namespace UnityEngine
     public static class Application
     {
         public static string persistentDataPath = System.IO.Path.GetTempPath();
-        public static bool isEditor { get { return false; } }
         public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
-        public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
         public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
         public static AsyncOperation LoadLevelAsync(string name) { return SceneManagement.SceneManager.LoadSceneAsync(name); }
@@ -105,8 +94,6 @@ namespace UnityEngine
         /// <summary>The lines drawn since EngineHost.Reset, with their colour (stand-in only, read by tests).</summary>
         public static readonly List<(Vector3 from, Vector3 to, Color color)> lines = new List<(Vector3 from, Vector3 to, Color color)>();
         public static void DrawLine(Vector3 from, Vector3 to) { lines.Add((from, to, color)); }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { }
-        public static void DrawWireSphere(Vector3 center, float radius) { }
     }
 
     public static class Handheld
@@ -127,8 +114,6 @@ namespace UnityEngine
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -136,15 +121,12 @@ namespace UnityEngine
         public float progress;
         public bool isDone;
         public bool allowSceneActivation = true;
-        public int priority;
     }
 
     public class PropertyAttribute : Attribute { }
     public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
     public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
-    public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
     public sealed class SerializeField : Attribute { }
-    public sealed class HideInInspector : Attribute { }
     public sealed class ExecuteInEditMode : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public sealed class RequireComponent : Attribute
@@ -156,14 +138,12 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
 
     public struct Scene
     {
         public Scene(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
         public string name { get; }
         public int buildIndex { get; }
-        public bool IsValid() { return name != null; }
     }
 
     public static class SceneManager
@@ -189,8 +169,6 @@ namespace UnityEngine.SceneManagement
 
 namespace UnityEngine.Audio
 {
-    public class AudioMixerGroup : Object { }
-
     public class AudioMixerSnapshot : Object
     {
         internal AudioMixer mixer;
@@ -228,6 +206,5 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 }

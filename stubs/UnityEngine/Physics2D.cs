@@ -6,27 +6,19 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode2D { Force, Impulse }
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float angularVelocity;
+        public float drag;
         public float mass = 1f;
-        public float gravityScale = 1f;
-        public float drag, angularDrag;
         public bool isKinematic;
         public bool simulated = true;
-        public bool freezeRotation;
         internal Vector2 force;
         internal Vector2? movePosition;
         internal float? moveRotation;
 
-        public RigidbodyType2D bodyType
-        {
-            get { return isKinematic ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
-            set { isKinematic = value != RigidbodyType2D.Dynamic; }
-        }
         public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
         public float rotation { get { return transform.eulerAngles.z; } set { transform.eulerAngles = new Vector3(0, 0, value); } }
         public void AddForce(Vector2 f) { AddForce(f, ForceMode2D.Force); }
@@ -34,11 +26,8 @@ namespace UnityEngine
         {
             if (mode == ForceMode2D.Impulse) velocity += f / mass; else force += f;
         }
-        public void AddTorque(float torque) { angularVelocity += torque / mass; }
         public void MovePosition(Vector2 p) { movePosition = p; }
         public void MoveRotation(float angle) { moveRotation = angle; }
-        public void Sleep() { velocity = Vector2.zero; angularVelocity = 0; }
-        public void WakeUp() { }
 
         internal void Step(float dt)
         {
@@ -49,7 +38,7 @@ namespace UnityEngine
                 position += velocity * dt;
             }
             if (moveRotation.HasValue) { rotation = moveRotation.Value; moveRotation = null; }
-            else if (angularVelocity != 0 && !freezeRotation) rotation += angularVelocity * dt;
+            else if (angularVelocity != 0 ) rotation += angularVelocity * dt;
             force = Vector2.zero;
         }
     }
@@ -58,7 +47,6 @@ namespace UnityEngine
     {
         public bool isTrigger;
         public Vector2 offset;
-        public bool usedByEffector;
         public Rigidbody2D attachedRigidbody { get { return GetComponentInParent<Rigidbody2D>(); } }
         internal abstract Vector2 LocalSize { get; }
         public Bounds bounds
@@ -71,8 +59,6 @@ namespace UnityEngine
                 return new Bounds(center, new Vector3(Mathf.Abs(size.x * s.x), Mathf.Abs(size.y * s.y), 0));
             }
         }
-        public bool OverlapPoint(Vector2 point) { var b = bounds; return point.x >= b.min.x && point.x <= b.max.x && point.y >= b.min.y && point.y <= b.max.y; }
-        public bool IsTouching(Collider2D other) { return Physics2D.Overlaps(this, other); }
     }
 
     public class BoxCollider2D : Collider2D
@@ -115,7 +101,6 @@ namespace UnityEngine
         public Collider2D collider;
         public Collider2D otherCollider;
         public Rigidbody2D rigidbody;
-        public Vector2 relativeVelocity;
         public ContactPoint2D[] contacts;
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
@@ -127,7 +112,6 @@ namespace UnityEngine
         public Vector2 point;
         public Vector2 normal;
         public float distance;
-        public float fraction;
         public Transform transform { get { return collider != null ? collider.transform : null; } }
         public Rigidbody2D rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
         public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
@@ -136,9 +120,6 @@ namespace UnityEngine
     public static class Physics2D
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = ~0;
-        public static Vector2 gravity = new Vector2(0, -9.81f);
-        public static bool queriesHitTriggers = true;
 
         static readonly Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
 
@@ -209,11 +190,10 @@ namespace UnityEngine
             Vector2 min = Vector2.Max(a.min, b.min), max = Vector2.Min(a.max, b.max);
             float overlapX = max.x - min.x, overlapY = max.y - min.y;
             Vector2 normal = overlapX < overlapY ? new Vector2(Mathf.Sign(a.center.x - b.center.x), 0) : new Vector2(0, Mathf.Sign(a.center.y - b.center.y));
-            var ra = self.attachedRigidbody; var rb = other.attachedRigidbody;
+            var rb = other.attachedRigidbody;
             return new Collision2D
             {
                 collider = other, otherCollider = self, rigidbody = rb,
-                relativeVelocity = (rb != null ? rb.velocity : Vector2.zero) - (ra != null ? ra.velocity : Vector2.zero),
                 contacts = new[] { new ContactPoint2D { point = (min + max) / 2, normal = normal } }
             };
         }
@@ -227,7 +207,7 @@ namespace UnityEngine
             float best = float.PositiveInfinity;
             foreach (var c in Colliders())
             {
-                if ((layerMask & (1 << c.gameObject.layer)) == 0 || (c.isTrigger && !queriesHitTriggers)) continue;
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 Bounds b = c.bounds;
                 float tmin = 0, tmax = distance;
                 Vector2 normal = -d;
@@ -245,7 +225,7 @@ namespace UnityEngine
                 }
                 if (miss || tmin >= best) continue;
                 best = tmin;
-                hit = new RaycastHit2D { collider = c, distance = tmin, point = origin + d * tmin, normal = normal, fraction = distance > 0 ? tmin / distance : 0 };
+                hit = new RaycastHit2D { collider = c, distance = tmin, point = origin + d * tmin, normal = normal };
             }
             return hit;
         }
