@@ -105,4 +105,16 @@ public class J08_Walking : World
         c.RegularImmediate();
         Walks(1, 1);
     }
+
+    [Fact]
+    public void SlopeUnderTheFeetAddsFriction()
+    {
+        Scene();
+        var slope = Make("slope", new Vector3(0, -0.5f, 0)).AddComponent<EdgeCollider2D>();
+        slope.points = new[] { new Vector2(-2, -1), new Vector2(2, 1) };
+        slope.gameObject.layer = Layers.GROUND;
+        c.slopeCorrectionMask = 1 << Layers.GROUND;
+        Axis(1, 2);
+        Assert.Equal(c.maxSpeed + c.slopeFriction / (float)System.Math.Sqrt(5), body.velocity.x, 3);
+    }
 }

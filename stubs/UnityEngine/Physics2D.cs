@@ -73,16 +73,35 @@ namespace UnityEngine
         internal override Vector2 LocalSize { get { return new Vector2(radius * 2, radius * 2); } }
     }
 
-    public class PolygonCollider2D : Collider2D
+    /// <summary>A line of points (local space, centred on the object); rays hit its segments.</summary>
+    public class EdgeCollider2D : Collider2D
     {
-        public Vector2[] points = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
+        public Vector2[] points = { new Vector2(-0.5f, 0), new Vector2(0.5f, 0) };
         internal override Vector2 LocalSize
         {
             get { return new Vector2(points.Max(p => p.x) - points.Min(p => p.x), points.Max(p => p.y) - points.Min(p => p.y)); }
         }
-    }
 
-    public class EdgeCollider2D : PolygonCollider2D { }
+        internal bool Raycast(Vector2 origin, Vector2 d, float distance, ref float best, out Vector2 normal)
+        {
+            normal = Vector2.zero;
+            bool hit = false;
+            for (int i = 0; i + 1 < points.Length; i++)
+            {
+                Vector2 a = transform.TransformPoint(offset + points[i]), e = (Vector2)transform.TransformPoint(offset + points[i + 1]) - a;
+                float denom = d.x * e.y - d.y * e.x;
+                if (Mathf.Abs(denom) < 1e-8f) continue;
+                Vector2 ao = a - origin;
+                float t = (ao.x * e.y - ao.y * e.x) / denom, u = (ao.x * d.y - ao.y * d.x) / denom;
+                if (t < 0 || t > distance || t >= best || u < 0 || u > 1) continue;
+                best = t;
+                normal = new Vector2(-e.y, e.x).normalized;
+                if (Vector2.Dot(normal, d) > 0) normal = -normal;
+                hit = true;
+            }
+            return hit;
+        }
+    }
 
     public class DistanceJoint2D : Behaviour
     {
@@ -208,6 +227,12 @@ namespace UnityEngine
             foreach (var c in Colliders())
             {
                 if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
+                if (c is EdgeCollider2D edge)
+                {
+                    if (edge.Raycast(origin, d, distance, ref best, out Vector2 edgeNormal))
+                        hit = new RaycastHit2D { collider = c, distance = best, point = origin + d * best, normal = edgeNormal };
+                    continue;
+                }
                 Bounds b = c.bounds;
                 float tmin = 0, tmax = distance;
                 Vector2 normal = -d;
