@@ -149,8 +149,8 @@ namespace UnityEngine
             if (methodCache.TryGetValue((type, name), out var found)) return found;
             var list = new List<MethodInfo>();
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .Where(m => m.Name == name && !m.IsAbstract && m.GetBaseDefinition() == m || (m.Name == name && !list.Any(x => x.GetBaseDefinition() == m.GetBaseDefinition()))));
+                foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (m.Name == name && !m.IsAbstract && !list.Any(x => x.GetBaseDefinition() == m.GetBaseDefinition())) list.Add(m);
             return methodCache[(type, name)] = list.ToArray();
         }
 
