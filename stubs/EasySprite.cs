@@ -5,8 +5,8 @@
 // current tint into the sprite's material (MaterialColor). Nothing is drawn.
 using UnityEngine;
 
-/// <summary>Tints a sprite.</summary>
-public class EasySprite_Color : MonoBehaviour
+/// <summary>What both tint components hold (stand-in only).</summary>
+public abstract class EasySpriteTint : MonoBehaviour
 {
     public Color _Color = Color.white;
 
@@ -25,27 +25,12 @@ public class EasySprite_Color : MonoBehaviour
         MaterialColor = _Color;
     }
 }
+
+/// <summary>Tints a sprite.</summary>
+public class EasySprite_Color : EasySpriteTint { }
 
 /// <summary>Tints a grass sprite (which also sways).</summary>
-public class EasySprite_Grass : MonoBehaviour
-{
-    public Color _Color = Color.white;
-
-    /// <summary>The tint's alpha.</summary>
-    public float _Alpha
-    {
-        get => _Color.a;
-        set => _Color.a = value;
-    }
-
-    /// <summary>The tint the material was last built with.</summary>
-    public Color MaterialColor { get; private set; } = Color.white;
-
-    public void RecreateMaterial()
-    {
-        MaterialColor = _Color;
-    }
-}
+public class EasySprite_Grass : EasySpriteTint { }
 
 /// <summary>Waves a sprite; AutoPlaySpeedX is the speed of the wave along x.</summary>
 public class EasySprite_Wave : MonoBehaviour
