@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: lifecycle, coroutines, Invoke, destroy, Instantiate and scene loads.
+// Stand-in for the Unity engine's player loop: lifecycle, coroutines, destroy, Instantiate and scene loads.
 // EngineHost is the host side (the only member of this stand-in that Unity does not have): a test or the
 // example builds scenes in code, feeds input and steps frames through it.
 using System;
@@ -200,7 +200,7 @@ namespace UnityEngine
             Broadcast("Update");
             foreach (var go in objects.ToList())
                 if (go.activeInHierarchy) foreach (var c in go.components.ToList()) c.EngineUpdate();
-            foreach (var mb in Behaviours()) TickCoroutinesAndInvokes(mb);
+            foreach (var mb in Behaviours()) TickCoroutines(mb);
             Broadcast("LateUpdate");
             EndOfFrame();
             Time.time += Time.deltaTime;
@@ -230,7 +230,7 @@ namespace UnityEngine
             if (pendingLoad != null) { var s = pendingLoad; pendingLoad = null; Load(s); }
         }
 
-        // ---- coroutines and Invoke ------------------------------------------------------------
+        // ---- coroutines ------------------------------------------------------------------------
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
         {
             var c = new Coroutine { owner = mb };
@@ -261,7 +261,7 @@ namespace UnityEngine
             c.owner.coroutines.Remove(c);
         }
 
-        static void TickCoroutinesAndInvokes(MonoBehaviour mb)
+        static void TickCoroutines(MonoBehaviour mb)
         {
             if (mb.destroyed) return;
             foreach (var c in mb.coroutines.ToList())
@@ -274,15 +274,6 @@ namespace UnityEngine
                 if (c.waitOn is AsyncOperation op && !op.isDone) continue;
                 c.waitOn = null;
                 Advance(c);
-            }
-            for (int i = 0; i < mb.invokes.Count; i++)
-            {
-                var inv = mb.invokes[i];
-                float left = inv.Value - Time.deltaTime;
-                if (left > 1e-5f) { mb.invokes[i] = new KeyValuePair<string, float>(inv.Key, left); continue; }
-                mb.invokes.RemoveAt(i--);
-                Call(mb, inv.Key, null);
-                if (mb.destroyed) return;
             }
         }
 

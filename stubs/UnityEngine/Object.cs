@@ -181,10 +181,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Engine.Invoke(this, methodName, null)); }
-        public void Invoke(string methodName, float time) { invokes.Add(new KeyValuePair<string, float>(methodName, time)); }
     }
 }
