@@ -23,26 +23,17 @@ namespace Steamworks
         k_EResultFail = 2,
     }
 
-    public struct CSteamID : IEquatable<CSteamID>
+    public struct CSteamID
     {
         public ulong m_SteamID;
 
         public CSteamID(ulong id) { m_SteamID = id; }
-
-        public bool Equals(CSteamID other) => m_SteamID == other.m_SteamID;
-        public override bool Equals(object other) => other is CSteamID id && Equals(id);
-        public override int GetHashCode() => m_SteamID.GetHashCode();
-        public static bool operator ==(CSteamID a, CSteamID b) => a.m_SteamID == b.m_SteamID;
-        public static bool operator !=(CSteamID a, CSteamID b) => a.m_SteamID != b.m_SteamID;
-        public override string ToString() => m_SteamID.ToString();
     }
 
     /// <summary>Sent when the stats of a user have been requested: OK when they are there, Fail when not.</summary>
     public struct UserStatsReceived_t
     {
-        public ulong m_nGameID;
         public EResult m_eResult;
-        public CSteamID m_steamIDUser;
     }
 
     public static class SteamUser
@@ -70,9 +61,6 @@ namespace Steamworks
         private static readonly HashSet<string> achieved = new HashSet<string>();
         private static readonly HashSet<string> stored = new HashSet<string>();
 
-        /// <summary>The app's id, sent back in UserStatsReceived_t; settable by the host.</summary>
-        public static ulong GameID { get; set; }
-
         /// <summary>The achievements StoreStats has written, for the host to read.</summary>
         public static IReadOnlyCollection<string> StoredAchievements => stored;
 
@@ -81,8 +69,6 @@ namespace Steamworks
         {
             var result = new UserStatsReceived_t
             {
-                m_nGameID = GameID,
-                m_steamIDUser = steamIDUser,
                 m_eResult = SteamManager.Initialized ? EResult.k_EResultOK : EResult.k_EResultFail,
             };
             Callback<UserStatsReceived_t>.Dispatch(result);

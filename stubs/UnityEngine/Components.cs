@@ -19,7 +19,6 @@ namespace UnityEngine
         internal string state = "";
         internal float stateTime;
         public float speed = 1f;
-        public bool applyRootMotion;
 
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out var v) && v is bool b && b; }
@@ -56,9 +55,7 @@ namespace UnityEngine
         public AudioClip clip;
         float volume_ = 1f;
         public float volume { get { return volume_; } set { volume_ = Mathf.Clamp01(value); } }
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public float time;
         bool playing;
         public bool isPlaying { get { return playing; } }
@@ -71,7 +68,7 @@ namespace UnityEngine
         internal override void EngineUpdate()
         {
             if (!playing) return;
-            time += Time.deltaTime * pitch;
+            time += Time.deltaTime;
             if (!loop && clip != null && time >= clip.length) playing = false;
         }
     }
@@ -116,7 +113,6 @@ namespace UnityEngine
         public bool enabled = true;
         public int sortingOrder;
         public string sortingLayerName = "Default";
-        public int sortingLayerID;
         Material material_, sharedMaterial_;
         public Material sharedMaterial { get { return sharedMaterial_; } set { sharedMaterial_ = value; } }
         public Material material
@@ -146,7 +142,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public class MeshRenderer : Renderer { }

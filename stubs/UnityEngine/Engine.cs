@@ -41,7 +41,6 @@ namespace UnityEngine
         public static void SetKey(KeyCode key, bool held) { if (held) Input.keys.Add(key); else Input.keys.Remove(key); }
         public static void SetMouseButton(int button, bool held) { if (held) Input.mouse.Add(button); else Input.mouse.Remove(button); }
         public static void SetTouches(params Vector2[] positions) { Input.touchList = positions.Select(p => new Touch { position = p }).ToArray(); }
-        public static void SetScreenSize(int width, int height) { Screen.width = width; Screen.height = height; }
         public static string PersistentDataPath { get { return Application.persistentDataPath; } set { Application.persistentDataPath = value; } }
         public static void Seed(int seed) { Random.InitState(seed); }
     }
@@ -196,7 +195,6 @@ namespace UnityEngine
                 Physics2D.Simulate(Time.deltaTime);
             }
             Time.deltaTime = EngineHost.DeltaTime * Time.timeScale;
-            Time.unscaledDeltaTime = EngineHost.DeltaTime;
             Broadcast("Update");
             foreach (var go in objects.ToList())
                 if (go.activeInHierarchy) foreach (var c in go.components.ToList()) c.EngineUpdate();

@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public static float deltaTime = EngineHost.DeltaTime;
         public static float fixedDeltaTime = EngineHost.DeltaTime;
-        public static float unscaledDeltaTime = EngineHost.DeltaTime;
         public static float time;
         public static float timeScale = 1f;
         public static int frameCount;
@@ -38,7 +37,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> prevKeys = new HashSet<KeyCode>();
         static readonly HashSet<int> prevMouse = new HashSet<int>();
         internal static Touch[] touchList = new Touch[0];
-        public static Vector3 mousePosition;
 
         internal static void Reset() { axes.Clear(); keys.Clear(); mouse.Clear(); prevKeys.Clear(); prevMouse.Clear(); touchList = new Touch[0]; }
         internal static void EndFrame()

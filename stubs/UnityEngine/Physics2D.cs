@@ -10,11 +10,9 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity;
         public float drag;
         public float mass = 1f;
         public bool isKinematic;
-        public bool simulated = true;
         internal Vector2 force;
         internal Vector2? movePosition;
         internal float? moveRotation;
@@ -38,7 +36,6 @@ namespace UnityEngine
                 position += velocity * dt;
             }
             if (moveRotation.HasValue) { rotation = moveRotation.Value; moveRotation = null; }
-            else if (angularVelocity != 0 ) rotation += angularVelocity * dt;
             force = Vector2.zero;
         }
     }
@@ -103,11 +100,7 @@ namespace UnityEngine
         }
     }
 
-    public class DistanceJoint2D : Behaviour
-    {
-        public Rigidbody2D connectedBody;
-        public float distance;
-    }
+    public class DistanceJoint2D : Behaviour { }
 
     public struct ContactPoint2D
     {
@@ -118,7 +111,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider;
-        public Collider2D otherCollider;
         public Rigidbody2D rigidbody;
         public ContactPoint2D[] contacts;
         public GameObject gameObject { get { return collider.gameObject; } }
@@ -158,7 +150,7 @@ namespace UnityEngine
         internal static void Simulate(float dt)
         {
             foreach (var body in Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
-                if (body.simulated) body.Step(dt);
+                body.Step(dt);
 
             var colliders = Colliders().ToList();
             var now = new Dictionary<(Collider2D, Collider2D), bool>();
@@ -212,7 +204,7 @@ namespace UnityEngine
             var rb = other.attachedRigidbody;
             return new Collision2D
             {
-                collider = other, otherCollider = self, rigidbody = rb,
+                collider = other, rigidbody = rb,
                 contacts = new[] { new ContactPoint2D { point = (min + max) / 2, normal = normal } }
             };
         }
