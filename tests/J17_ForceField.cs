@@ -76,4 +76,13 @@ public class J17_ForceField : World
         Assert.False(fx.sound.isPlaying);
         Assert.False(c.ForceFieldActivated);
     }
+
+    [Fact]
+    public void ASolidHitEndsTheField()
+    {
+        Make("rock", new Vector3(2.5f, 0, 0), typeof(BoxCollider2D));
+        EngineHost.Step(5);
+        Fire(5, 2);
+        Assert.False(c.ForceFieldActivated);
+    }
 }

@@ -78,5 +78,6 @@ public class J18_DialogueAndRituals : World
         EnterAndPress();
         Assert.False(mc.enabled);
         Assert.True(r.ritualAnimator.GetBool(AnimationNames.RITUAL));
+        Assert.False(space.entered);
     }
 }

@@ -80,4 +80,33 @@ public class J41_SpiderPlatePuzzle : World
         Assert.True(dmg.exit.activeSelf && dmg.spiderDies.isPlaying && dmg.bigSpiderAnimator.GetBool("End"));
         Assert.Equal(Layers.BOTH_WORLDS, dmg.grounds[0].layer);
     }
+
+    [Fact]
+    public void SteppingAgainOnAPressedPlateDoesNotCount()
+    {
+        Scene();
+        Press(2, 2, 0, 1);
+        Assert.Equal(Color.white, dmg.retinas[0].color);
+    }
+
+    [Fact]
+    public void ChosenPartFadesThePreviousOneBack()
+    {
+        Make<InputManager>(Vector3.zero);
+        var world = Make<MoosemanSpiritWorld>(Vector3.zero);
+        var art = Make<SpiderPuzzleArt>(Vector3.zero);
+        art.part1 = new[] { Make<SpriteRenderer>(Vector3.zero) };
+        art.part2 = new[] { Make<SpriteRenderer>(Vector3.zero) };
+        art.part3 = new[] { Make<SpriteRenderer>(Vector3.zero) };
+        art.humanColor = Color.white;
+        art.spiritColor = Color.red;
+        art.speed = 5;
+        world.inSpiritWorld = true;
+        EngineHost.Step(20);
+        Assert.True(art.part3[0].color.g < 0.2f);
+        art.SetActivePart(1);
+        world.inSpiritWorld = false;
+        EngineHost.Step(20);
+        Assert.True(art.part3[0].color.g > 0.99f);
+    }
 }

@@ -83,4 +83,31 @@ public class J45_SplineSpirits : World
         Step(10);
         Assert.True(fresh.transform.position.x > 0.5f && fresh.GetComponent<Trail>().emit);
     }
+
+    [Fact]
+    public void BouncedSpiritWaitsBeforeGoingBack()
+    {
+        Make("hit", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(ForceFieldCollision));
+        ForceFieldCollision.Instance.particles = ForceFieldCollision.Instance.GetComponent<ParticleSystem>();
+        var chud = Chud(typeof(ParticleSystem), typeof(SplineChudBounceTrigger));
+        var bounce = chud.GetComponent<SplineChudBounceTrigger>();
+        bounce.splineWalker = chud.GetComponent<SplineWalker>();
+        bounce.bounceParticles = chud.GetComponent<ParticleSystem>();
+        bounce.bounceDelay = 0.2f;
+        bounce.triggerDelay = 0.5f;
+        float x = Until(bounce);
+        Step(8);
+        Assert.Equal(x, chud.transform.position.x);
+    }
+
+    [Fact]
+    public void OnlyTheFieldBouncesASpirit()
+    {
+        var chud = Chud(typeof(SplineChudBounceTrigger));
+        Object.FindObjectOfType<MoosemanForceFieldController>().colliders = new Collider2D[0];
+        var bounce = chud.GetComponent<SplineChudBounceTrigger>();
+        bounce.triggerDelay = 10;
+        Until(bounce);
+        Assert.False(bounce.triggered);
+    }
 }
