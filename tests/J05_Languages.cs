@@ -13,7 +13,8 @@ public class J05_Languages : World, System.IDisposable
 
     static LocalizationTextData T(string locale, string data) => new LocalizationTextData { locale = locale, data = data };
     static readonly Sprite en = new Sprite(), ru = new Sprite();
-    static LocalizedImageData[] Images() => new[] { new LocalizedImageData { language = "en-EN", data = en }, new LocalizedImageData { language = "ru-RU", data = ru } };
+    static LocalizedImageData[] Images() => new[] { new LocalizedImageData { language = "en-EN", data = en },
+        new LocalizedImageData { language = "ru-RU", data = ru } };
 
     static TranslationEngine Engine(string steamLang, bool load)
     {

@@ -16,13 +16,19 @@ public class J06_Volume : World
             var go = Make("audio", Vector3.zero, typeof(DataPersistence), typeof(MixerSetup), typeof(SoundManager));
             go.GetComponent<MixerSetup>().mixer = mixer;
             var sound = go.GetComponent<SoundManager>();
-            sound.masterMixer = mixer; sound.minVol = -80; sound.maxVol = 0;
+            sound.masterMixer = mixer;
+            sound.minVol = -80;
+            sound.maxVol = 0;
         });
         SceneManager.LoadScene("menu");
         EngineHost.Step(1);
     }
 
-    float Master() { Assert.True(mixer.GetFloat("masterVolume", out var v)); return v; }
+    float Master()
+    {
+        Assert.True(mixer.GetFloat("masterVolume", out var v));
+        return v;
+    }
     static SoundManager Sound => SingletonBehaviour<SoundManager>.Instance;
     static DataPersistence Data => SingletonBehaviour<DataPersistence>.Instance;
 

@@ -20,12 +20,20 @@ public class J07_CheatCodes : World
         return (T)zone;
     }
 
-    void MoveTo(float x) { player.transform.position = new Vector3(x, 0, 0); EngineHost.Step(2); }
+    void MoveTo(float x)
+    {
+        player.transform.position = new Vector3(x, 0, 0);
+        EngineHost.Step(2);
+    }
 
     static void Press(KeyCode key, string axis, float v, int wait = 1)
     {
-        EngineHost.SetKey(key, true); EngineHost.SetAxis(axis, v); EngineHost.Step(1);
-        EngineHost.SetKey(key, false); EngineHost.SetAxis(axis, 0); EngineHost.Step(wait);
+        EngineHost.SetKey(key, true);
+        EngineHost.SetAxis(axis, v);
+        EngineHost.Step(1);
+        EngineHost.SetKey(key, false);
+        EngineHost.SetAxis(axis, 0);
+        EngineHost.Step(wait);
     }
 
     static void Left(int wait = 1) => Press(KeyCode.LeftArrow, "Horizontal", -1, wait);
@@ -36,14 +44,20 @@ public class J07_CheatCodes : World
 
     KeyboardCodeInput First(bool inside)
     {
-        return Scene<KeyboardCodeInput>(inside, c => { c.onlyTrigger = true; c.code = new[] { KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.Space }; });
+        return Scene<KeyboardCodeInput>(inside, c =>
+        {
+            c.onlyTrigger = true;
+            c.code = new[] { KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.Space };
+        });
     }
 
     [Fact]
     public void CodeInsideZoneTurnsHeadRed()
     {
         First(true);
-        Left(); Right(); Space();
+        Left();
+        Right();
+        Space();
         Assert.Equal(Color.red, head.color);
     }
 
@@ -51,13 +65,22 @@ public class J07_CheatCodes : World
     public void WrongSlowOrOutsideResets()
     {
         var code = First(false);
-        Left(); Right(); Space();
+        Left();
+        Right();
+        Space();
         Assert.False(code.enabled);
         MoveTo(0);
-        Left(); X(); Right(); Space();
-        Left(60); Right(); Space();
+        Left();
+        X();
+        Right();
+        Space();
+        Left(60);
+        Right();
+        Space();
         Assert.Equal(Color.white, head.color);
-        Left(); Right(); Space();
+        Left();
+        Right();
+        Space();
         Assert.Equal(Color.red, head.color);
     }
 
@@ -65,15 +88,33 @@ public class J07_CheatCodes : World
     public void SecondKindResetsOnWrongKeyTimeOrExitAndFiresOnce()
     {
         Scene<KeyboardCodeInput2>(true, c => c.cheatCode = new[] { "up", "left", "x", "spirit" });
-        Up(); Right(); Left(); X(); Space();
-        Up(); Left(); EngineHost.Step(250); X(); Space();
-        Up(); Left(); MoveTo(9); X(); Space();
+        Up();
+        Right();
+        Left();
+        X();
+        Space();
+        Up();
+        Left();
+        EngineHost.Step(250);
+        X();
+        Space();
+        Up();
+        Left();
+        MoveTo(9);
+        X();
+        Space();
         Assert.Equal(Color.white, head.color);
         MoveTo(0);
-        Up(); Left(); X(); Space();
+        Up();
+        Left();
+        X();
+        Space();
         Assert.Equal(Color.red, head.color);
         head.color = Color.white;
-        Up(); Left(); X(); Space();
+        Up();
+        Left();
+        X();
+        Space();
         Assert.Equal(Color.white, head.color);
     }
 }

@@ -26,7 +26,8 @@ public class J10_IdleAndShadow : World
         idle.startDelta = 1;
         shadow = Make<MoosemanShadow>(Vector3.zero);
         shadow.gameObject.AddComponent<Animator>();
-        shadow.xOffset = 0.5f; shadow.yOffset = 1;
+        shadow.xOffset = 0.5f;
+        shadow.yOffset = 1;
         anim.Play("mooseman_idle");
     }
 
@@ -36,8 +37,10 @@ public class J10_IdleAndShadow : World
         Scene();
         var sprite = Make<SpriteRenderer>(Vector3.zero);
         var fade = Zone<PositionValueNormalizer>(new Vector3(5, 0, 0), 10).gameObject.AddComponent<MoosemanShadowTransition>();
-        fade.moosemanShadow = sprite; fade.psv = fade.GetComponent<PositionValueNormalizer>();
-        fade.startAlpha = 1; fade.endAlpha = 0;
+        fade.moosemanShadow = sprite;
+        fade.psv = fade.GetComponent<PositionValueNormalizer>();
+        fade.startAlpha = 1;
+        fade.endAlpha = 0;
         EngineHost.Step(45);
         Assert.False(anim.GetBool("Idle1"));
         EngineHost.Step(10);

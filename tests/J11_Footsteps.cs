@@ -57,8 +57,16 @@ public class J11_Footsteps : World
         Assert.Null(src.clip);
         body.transform.position = new Vector3(3, 0, 0);
         EngineHost.Step(3);
-        var left = Enumerable.Range(0, 40).Select(_ => { steps.LeftFootSound(); return src.clip; }).Distinct().ToList();
-        var right = Enumerable.Range(0, 40).Select(_ => { steps.RightFootSound(); return src.clip; }).Distinct().ToList();
+        var left = Enumerable.Range(0, 40).Select(_ =>
+        {
+            steps.LeftFootSound();
+            return src.clip;
+        }).Distinct().ToList();
+        var right = Enumerable.Range(0, 40).Select(_ =>
+        {
+            steps.RightFootSound();
+            return src.clip;
+        }).Distinct().ToList();
         Assert.Equal(new[] { cave[0], cave[2] }, left.OrderBy(c => System.Array.IndexOf(cave, c)));
         Assert.Equal(new[] { cave[1], cave[3] }, right.OrderBy(c => System.Array.IndexOf(cave, c)));
         Ground(Tags.WOOD, 10);

@@ -21,7 +21,9 @@ public class J12_Riding : World
 
     static void Ride(float h, float v, int frames)
     {
-        EngineHost.SetAxis("Horizontal", h); EngineHost.SetAxis("Vertical", v); EngineHost.Step(frames);
+        EngineHost.SetAxis("Horizontal", h);
+        EngineHost.SetAxis("Vertical", v);
+        EngineHost.Step(frames);
     }
 
     float MoveX => kars.animator.GetFloat("MoveX");

@@ -17,8 +17,13 @@ public class J14_SwitchingWorlds : World
 
     static void Hold(int frames, bool release = true)
     {
-        EngineHost.SetAxis("SpiritWorld", 1); EngineHost.Step(frames);
-        if (release) { EngineHost.SetAxis("SpiritWorld", 0); EngineHost.Step(1); }
+        EngineHost.SetAxis("SpiritWorld", 1);
+        EngineHost.Step(frames);
+        if (release)
+        {
+            EngineHost.SetAxis("SpiritWorld", 0);
+            EngineHost.Step(1);
+        }
     }
 
     [Fact]

@@ -10,7 +10,8 @@ public class J16_SpiritScreenEffects : World
 
     public J16_SpiritScreenEffects()
     {
-        cam = Make("cam", new Vector3(0, 0, -10), typeof(Camera), typeof(VignetteAndChromaticAberration), typeof(NoiseAndScratches), typeof(BloomAndFlares));
+        cam = Make("cam", new Vector3(0, 0, -10), typeof(Camera), typeof(VignetteAndChromaticAberration),
+            typeof(NoiseAndScratches), typeof(BloomAndFlares));
         cam.tag = "MainCamera";
         vac = cam.GetComponent<VignetteAndChromaticAberration>();
         bloom = cam.GetComponent<BloomAndFlares>();

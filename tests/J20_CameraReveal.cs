@@ -15,7 +15,10 @@ public class J20_CameraReveal : World
         var w = Make<MoosemanSpiritWorld>(Vector3.zero);
         w.canEnter = true;
         r = Zone<CameraRevealTrigger>(new Vector3(3, 0, 0));
-        r.distance = 5; r.cameraSpeed = 10; r.targetDelay = 0.5f; r.blockSpiritWorld = true;
+        r.distance = 5;
+        r.cameraSpeed = 10;
+        r.targetDelay = 0.5f;
+        r.blockSpiritWorld = true;
         var p = Player(Vector3.zero);
         smooth.target = p.transform;
         smooth.fixedPos = true;

@@ -45,7 +45,8 @@ public class J21_CameraShake : World
     {
         var p = Player(Vector3.zero);
         var a = Zone<CameraShakeTrigger>(new Vector3(-5, 0, 0));
-        a.shakeIntencity = 0.2f; a.shakeDecay = 0.02f;
+        a.shakeIntencity = 0.2f;
+        a.shakeDecay = 0.02f;
         Zone<CameraShakeTrigger>(new Vector3(5, 0, 0));
         p.transform.position = new Vector3(5, 0, 0);
         Assert.InRange(Shaking(200), 149, 151);

@@ -6,10 +6,15 @@ public class J23_EnterExitZones : World
     [Fact]
     public void WalkingThroughDoesAndUndoes()
     {
-        var shown = Make("shown", Vector3.zero); shown.SetActive(false);
+        var shown = Make("shown", Vector3.zero);
+        shown.SetActive(false);
         var deep = Make("deep", Vector3.one);
-        var zone = Zone<GameObjectEnableDoubleEndedTrigger>(new Vector3(2, 0, 0)); zone.target = shown;
-        var z = zone.gameObject.AddComponent<ZPosDobleEndedTrigger>(); z.target = deep; z.zEnter = -3; z.zExit = 5;
+        var zone = Zone<GameObjectEnableDoubleEndedTrigger>(new Vector3(2, 0, 0));
+        zone.target = shown;
+        var z = zone.gameObject.AddComponent<ZPosDobleEndedTrigger>();
+        z.target = deep;
+        z.zEnter = -3;
+        z.zExit = 5;
         Player(Vector3.zero).GetComponent<Rigidbody2D>().velocity = new Vector2(5, 0);
         EngineHost.Step(20);
         Assert.True(zone.entered && shown.activeSelf && deep.transform.position.z == -3);
@@ -34,12 +39,17 @@ public class J23_EnterExitZones : World
     [Fact]
     public void TimerNeedsOneContinuousStay()
     {
-        var door = Make("door", Vector3.zero); door.SetActive(false);
-        var zone = Zone<GameObjectTimerDETriggerEnabler>(Vector3.zero, 2); zone.target = door; zone.requiredTime = 0.5f;
+        var door = Make("door", Vector3.zero);
+        door.SetActive(false);
+        var zone = Zone<GameObjectTimerDETriggerEnabler>(Vector3.zero, 2);
+        zone.target = door;
+        zone.requiredTime = 0.5f;
         var player = Player(Vector3.zero);
         EngineHost.Step(20);
-        player.transform.position = Vector3.right * 9; EngineHost.Step(2);
-        player.transform.position = Vector3.zero; EngineHost.Step(20);
+        player.transform.position = Vector3.right * 9;
+        EngineHost.Step(2);
+        player.transform.position = Vector3.zero;
+        EngineHost.Step(20);
         Assert.False(door.activeSelf);
         EngineHost.Step(10);
         Assert.True(door.activeSelf);
@@ -50,11 +60,14 @@ public class J23_EnterExitZones : World
     {
         var lamp = Make("lamp", Vector3.up * 5);
         var zone = Zone<GameObjectSmoothFollowTrigger>(Vector3.zero, 2);
-        zone.target = Player(Vector3.zero).transform; zone.initialPos = Make("home", Vector3.up * 5).transform; zone.interpolatedObject = lamp;
+        zone.target = Player(Vector3.zero).transform;
+        zone.initialPos = Make("home", Vector3.up * 5).transform;
+        zone.interpolatedObject = lamp;
         EngineHost.Step(100);
         Assert.True(lamp.transform.position.y < 0.5f);
         zone.onlyLit = true;
-        var field = Make<MoosemanForceFieldController>(Vector3.zero); field.enabled = false;
+        var field = Make<MoosemanForceFieldController>(Vector3.zero);
+        field.enabled = false;
         EngineHost.Step(100);
         Assert.True(lamp.transform.position.y > 4.5f);
         field.ForceFieldActivated = true;

@@ -15,7 +15,8 @@ public class J24_AnimatorZones : World
     [Fact]
     public void WalkingThroughAndBackSetsTheAnimator()
     {
-        anim = Make<Animator>(Vector3.zero); anim.enabled = false;
+        anim = Make<Animator>(Vector3.zero);
+        anim.enabled = false;
         var zone = Zone<BoxCollider2D>(Vector3.right * 2);
         On<AnimationBoolSetDoubleEndedTrigger>(zone, "parameterName", "Lit").val = true;
         On<AnimationTriggerExitTrigger>(zone, "triggerName", "Out");
@@ -32,8 +33,10 @@ public class J24_AnimatorZones : World
         Assert.True(anim.enabled && !anim.GetBool("Out") && anim.GetCurrentAnimatorStateInfo(0).IsName("open"));
         EngineHost.Step(20);
         Assert.True(!anim.GetBool("Lit") && anim.GetBool("Out"));
-        anim.ResetTrigger("Once"); anim.ResetTrigger("Again");
-        body.velocity = new Vector2(-5, 0); EngineHost.Step(20);
+        anim.ResetTrigger("Once");
+        anim.ResetTrigger("Again");
+        body.velocity = new Vector2(-5, 0);
+        EngineHost.Step(20);
         Assert.True(anim.GetBool("Again") && !anim.GetBool("Once"));
     }
 
@@ -47,9 +50,11 @@ public class J24_AnimatorZones : World
         EngineHost.SetAxis("SpiritWorld", 1);
         EngineHost.Step(2);
         input.DisableControls();
-        player.transform.position = Vector3.zero; EngineHost.Step(2);
+        player.transform.position = Vector3.zero;
+        EngineHost.Step(2);
         Assert.False(anim.GetCurrentAnimatorStateInfo(0).IsName("strike"));
-        input.EnableControls(); EngineHost.Step(1);
+        input.EnableControls();
+        EngineHost.Step(1);
         Assert.True(anim.GetCurrentAnimatorStateInfo(0).IsName("strike"));
     }
 }

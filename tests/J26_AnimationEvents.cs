@@ -5,7 +5,8 @@ public class J26_AnimationEvents : World
 {
     static T Under<T>(GameObject parent) where T : Component
     {
-        var c = Make<T>(Vector3.zero); c.transform.parent = parent.transform;
+        var c = Make<T>(Vector3.zero);
+        c.transform.parent = parent.transform;
         return c;
     }
 
@@ -22,10 +23,14 @@ public class J26_AnimationEvents : World
         rig.AddComponent<AnimationDeleteObject>().deletedObject = doomed;
         rig.AddComponent<AnimationParticleEmitter>().particleSystem = dust;
         rig.AddComponent<DawnAnimationHelper>().windZone = wind;
-        var order = rig.AddComponent<VorsaEmergeAnimationUtil>(); order.sprite = leg; order.orderNum = 4.7f;
+        var order = rig.AddComponent<VorsaEmergeAnimationUtil>();
+        order.sprite = leg;
+        order.orderNum = 4.7f;
         rig.AddComponent<SpiderColoringUtil>().color = Color.red;
         rig.AddComponent<SpiderLegAttackActivator>().otherLegs = new[] { other };
-        var dark = rig.AddComponent<AnimationDarknessHelper>(); dark.darkness = leg; dark.val = 0.3f;
+        var dark = rig.AddComponent<AnimationDarknessHelper>();
+        dark.darkness = leg;
+        dark.val = 0.3f;
         EngineHost.Step(1);
         Assert.False(other.activeSelf);
         foreach (var e in new[] { "PlayAudio", "DeleteObject", "PlayParticles", "StartWind", "SetOrder", "ColorSpiderLegs", "ActivateOtherLegs" })
@@ -49,8 +54,12 @@ public class J26_AnimationEvents : World
         two.indexedClips = new[] { new PlaySoundHelper2.VolumeClip { clip = a }, new PlaySoundHelper2.VolumeClip { clip = b, audioSource = own } };
         EngineHost.Step(1);
         one.PlaySoundRandom();
-        one.randomClips = new[] { b }; one.PlaySoundRandom();
-        two.PlaySoundIndex(0); two.PlaySoundIndex(1); two.PlaySoundIndex(2); two.PlaySoundRandom();
+        one.randomClips = new[] { b };
+        one.PlaySoundRandom();
+        two.PlaySoundIndex(0);
+        two.PlaySoundIndex(1);
+        two.PlaySoundIndex(2);
+        two.PlaySoundRandom();
         Assert.True(oneOut.lastOneShot == b && twoOut.lastOneShot == a && own.lastOneShot == b);
     }
 }

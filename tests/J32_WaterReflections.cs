@@ -8,7 +8,8 @@ public class J32_WaterReflections : World
     {
         var template = new RenderTexture(256, 128, 0);
         var shared = new Material((Shader)null);
-        var cams = new Camera[2]; var quads = new ReflectionQuad[2];
+        var cams = new Camera[2];
+        var quads = new ReflectionQuad[2];
         for (int i = 0; i < 2; i++)
         {
             quads[i] = Make("quad", new Vector3(10 * i + 4, -3, 0), typeof(MeshRenderer)).AddComponent<ReflectionQuad>();

@@ -29,7 +29,8 @@ public class J33_EditorTools : World
         var lc = Make<LayerColoring>(Vector3.zero);
         lc.Front = L(front, Color.red);
         lc.PlayerWalkable = L(null, Color.grey);
-        lc.FrontCloser = lc.BackgroundLayer1 = lc.BackgroundLayer2 = lc.BackgroundLayer3 = lc.BackgroundLayer4 = lc.BackgroundLayer3Details = lc.Clouds = new Layer();
+        lc.FrontCloser = lc.BackgroundLayer1 = lc.BackgroundLayer2 = lc.BackgroundLayer3 = lc.BackgroundLayer4 =
+            lc.BackgroundLayer3Details = lc.Clouds = new Layer();
         lc.ColorLayers();
         Assert.Equal(Color.red, Tint(tree).MaterialColor);
         Assert.Equal(Color.red, Tint(rock).MaterialColor);

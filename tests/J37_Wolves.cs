@@ -13,7 +13,8 @@ public class J37_Wolves : World
         player.AddComponent<MoosemanDeath>().CleanSubscribers();
         player.AddComponent<Animator>();
         player.AddComponent<DeathEffect>().audioSource = player.AddComponent<AudioSource>();
-        var w = Make("wolf", Vector3.zero, typeof(Rigidbody2D), typeof(Animator), typeof(WolfSplineAttack), typeof(WolfWalk)).GetComponent<WolfWalk>();
+        var w = Make("wolf", Vector3.zero, typeof(Rigidbody2D), typeof(Animator), typeof(WolfSplineAttack),
+            typeof(WolfWalk)).GetComponent<WolfWalk>();
         w.animator = w.GetComponent<Animator>();
         w.speed = 5;
         w.startPosition = Make("start", Vector3.zero).transform;

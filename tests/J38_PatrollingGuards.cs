@@ -16,8 +16,9 @@ public class J38_PatrollingGuards : World
         Make<SmoothCamera2D>(Vector3.zero).enabled = false;
         var area = Zone<ZombieRoamingArea>(new Vector3(20, 0, 0), 10);
         area.startPos = Make("start", new Vector3(18, 0, 0)).transform;
-        var z = Make("ort", new Vector3(20, 0, 0), typeof(Rigidbody2D), typeof(Animator), typeof(Zombie), typeof(ZombieWalk), typeof(ZombieStateMachine),
-            typeof(ZombieRoamingState), typeof(ZombieTurnAroundState), typeof(ZombieChasePlayerState), typeof(ZombieReturnState));
+        var z = Make("ort", new Vector3(20, 0, 0), typeof(Rigidbody2D), typeof(Animator), typeof(Zombie), typeof(ZombieWalk),
+            typeof(ZombieStateMachine), typeof(ZombieRoamingState), typeof(ZombieTurnAroundState), typeof(ZombieChasePlayerState),
+            typeof(ZombieReturnState));
         z.transform.SetParent(Make("ortRoot", Vector3.zero).transform);
         var zw = z.GetComponent<ZombieWalk>();
         zw.zombieRoamingArea = area;

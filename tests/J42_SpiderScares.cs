@@ -8,11 +8,20 @@ public class J42_SpiderScares : World
 
     void Scene(float wait, float facing)
     {
-        var p = Player(new Vector3(1, 2, 0)); p.AddComponent<MoosemanMarker>(); p.transform.localScale = new Vector3(facing, 1, 1);
-        final = Make("final", Vector3.zero); final.SetActive(false);
+        var p = Player(new Vector3(1, 2, 0));
+        p.AddComponent<MoosemanMarker>();
+        p.transform.localScale = new Vector3(facing, 1, 1);
+        final = Make("final", Vector3.zero);
+        final.SetActive(false);
         sc = Make<SpiderScarer>(Vector3.zero);
-        sc.spiderPrefab = Make("spider", new Vector3(50, 0, 0)); sc.spiderPrefab.transform.localScale = new Vector3(2, 1, 1);
-        sc.scareWaitTime = wait; sc.scareTime = 0.1f; sc.xOffset = 3; sc.yOffset = 1; sc.numberOfScares = 2; sc.finalConverge = final;
+        sc.spiderPrefab = Make("spider", new Vector3(50, 0, 0));
+        sc.spiderPrefab.transform.localScale = new Vector3(2, 1, 1);
+        sc.scareWaitTime = wait;
+        sc.scareTime = 0.1f;
+        sc.xOffset = 3;
+        sc.yOffset = 1;
+        sc.numberOfScares = 2;
+        sc.finalConverge = final;
     }
 
     Transform Spider() { return sc && sc.transform.childCount > 0 ? sc.transform.GetChild(0) : null; }
@@ -21,12 +30,17 @@ public class J42_SpiderScares : World
     public void ShowsTheSpiderNTimesThenTheFinale()
     {
         Scene(0.1f, 1);
-        int shown = 0; Transform had = null;
+        int shown = 0;
+        Transform had = null;
         for (int i = 0; i < 300 && sc; i++)
         {
             EngineHost.Step();
             var s = Spider();
-            if (s != null && s != had) { shown++; Assert.True(s.position == new Vector3(4, 3, 0) && s.localScale.x == -2); }
+            if (s != null && s != had)
+            {
+                shown++;
+                Assert.True(s.position == new Vector3(4, 3, 0) && s.localScale.x == -2);
+            }
             had = s;
         }
         Assert.True(shown == 2 && final.activeSelf && !sc);

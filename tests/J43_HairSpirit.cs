@@ -7,14 +7,20 @@ public class J43_HairSpirit : World
     GameObject s;
 
     bool In<T>() where T : MonoBehaviour { return s.GetComponent<T>().enabled; }
-    int Until<T>() where T : MonoBehaviour { int f = 0; for (; !In<T>() && f < 200; f++) Step(); return f; }
+    int Until<T>() where T : MonoBehaviour
+    {
+        int f = 0;
+        for (; !In<T>() && f < 200; f++) Step();
+        return f;
+    }
     bool Plays(string n) { return s.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(n); }
 
     [Fact]
     public void ChasesThePlayerReturnsHomeEatsHairWaitsAndDies()
     {
         s = Make("spirit", Vector3.zero, typeof(Animator), typeof(HairSpirit), typeof(HairSpiritMovement), typeof(HairSpiritStateMachine),
-            typeof(HairSpiritReturnHomeState), typeof(HairSpiritWaitPlayerState), typeof(HairSpiritChasePlayerState), typeof(HairSpiritEatHairState), typeof(HairSpiritDeadState));
+            typeof(HairSpiritReturnHomeState), typeof(HairSpiritWaitPlayerState), typeof(HairSpiritChasePlayerState),
+            typeof(HairSpiritEatHairState), typeof(HairSpiritDeadState));
         var box = s.AddComponent<BoxCollider2D>();
         box.isTrigger = true;
         box.size = new Vector2(2, 2);

@@ -6,7 +6,8 @@ public class J45_SplineSpirits : World
 {
     static GameObject Chud(params System.Type[] types)
     {
-        var c = Make("field", new Vector3(2.5f, 0, 0), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
+        var c = Make("field", new Vector3(2.5f, 0, 0), typeof(Rigidbody2D), typeof(CircleCollider2D),
+            typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
         c.enabled = false;
         c.colliders = new Collider2D[] { c.GetComponent<CircleCollider2D>() };
         var s = Make<BezierSpline>(Vector3.zero);

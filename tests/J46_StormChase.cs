@@ -16,7 +16,8 @@ public class J46_StormChase : World
         k.rigidbody2D = rider.GetComponent<Rigidbody2D>();
         k.animator = rider.AddComponent<Animator>();
         k.defaultMoveX = 0.5f;
-        var v = Make("voipel", new Vector3(-5, 0, 0), typeof(Animator), typeof(AudioSource), typeof(GameObjectPositionInterpolation), typeof(VoipelChaseAnimationHelper));
+        var v = Make("voipel", new Vector3(-5, 0, 0), typeof(Animator), typeof(AudioSource), typeof(GameObjectPositionInterpolation),
+            typeof(VoipelChaseAnimationHelper));
         var pi = v.GetComponent<GameObjectPositionInterpolation>();
         pi.start = Make("from", v.transform.position).transform;
         pi.end = Make("to", new Vector3(15, 0, 0)).transform;

@@ -8,16 +8,24 @@ public class J47_FallingStalactites : World
         var s = Make("stalactite", p, typeof(Rigidbody2D), typeof(KillSpawn), typeof(FallStalactiteDisappear));
         s.AddComponent<BoxCollider2D>().isTrigger = true;
         var t = s.AddComponent<FallStalactiteTrigger>();
-        t.triggerEnabled = armed; t.initialBody = s.GetComponent<Rigidbody2D>();
+        t.triggerEnabled = armed;
+        t.initialBody = s.GetComponent<Rigidbody2D>();
         var d = t.fallDisappear = s.GetComponent<FallStalactiteDisappear>();
-        d.enabled = false; d.parent = s; d.lifeTime = 1;
+        d.enabled = false;
+        d.parent = s;
+        d.lifeTime = 1;
         t.secondaryBodies = new[] { Make("a", p, typeof(SpriteRenderer)), Make("b", p, typeof(SpriteRenderer)) };
         foreach (var b in t.secondaryBodies) b.transform.SetParent(s.transform);
         d.sprites = s.GetComponentsInChildren<SpriteRenderer>();
         return t;
     }
 
-    static void Ground(float x) { var g = Make("ground", new Vector3(x, 0, 0), typeof(BoxCollider2D)); g.layer = Layers.GROUND; g.GetComponent<BoxCollider2D>().size = new Vector2(10, 1); }
+    static void Ground(float x)
+    {
+        var g = Make("ground", new Vector3(x, 0, 0), typeof(BoxCollider2D));
+        g.layer = Layers.GROUND;
+        g.GetComponent<BoxCollider2D>().size = new Vector2(10, 1);
+    }
 
     [Fact]
     public void BreaksOnTheGroundPiecesFallFadeAndVanish()
@@ -40,15 +48,21 @@ public class J47_FallingStalactites : World
     [Fact]
     public void FieldBreaksItWithTheHitEffectButAnUnarmedOneStays()
     {
-        var hit = Make("hit", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(ForceFieldCollision)).GetComponent<ForceFieldCollision>();
-        hit.particles = hit.GetComponent<ParticleSystem>(); hit.sound = hit.GetComponent<AudioSource>();
-        var c = Make("field", new Vector3(5, 0, 0), typeof(CircleCollider2D), typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
-        c.enabled = false; c.colliders = new Collider2D[] { c.GetComponent<CircleCollider2D>() };
+        var hit = Make("hit", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource),
+            typeof(ForceFieldCollision)).GetComponent<ForceFieldCollision>();
+        hit.particles = hit.GetComponent<ParticleSystem>();
+        hit.sound = hit.GetComponent<AudioSource>();
+        var c = Make("field", new Vector3(5, 0, 0), typeof(CircleCollider2D),
+            typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
+        c.enabled = false;
+        c.colliders = new Collider2D[] { c.GetComponent<CircleCollider2D>() };
         Ground(-10);
         var idle = Stalactite(new Vector3(-10, 0, 0), false);
         var t = Stalactite(new Vector3(5, 0.5f, 0), true);
         EngineHost.Step(2);
-        Assert.True(t.GetComponent<Rigidbody2D>() == null && hit.particles.transform.position == t.transform.position && hit.particles.isPlaying && hit.sound.isPlaying);
-        Assert.True(idle.GetComponent<Rigidbody2D>() != null && idle.GetComponent<KillSpawn>().enabled && idle.secondaryBodies[0].GetComponent<Rigidbody2D>() == null);
+        Assert.True(t.GetComponent<Rigidbody2D>() == null && hit.particles.transform.position == t.transform.position
+            && hit.particles.isPlaying && hit.sound.isPlaying);
+        Assert.True(idle.GetComponent<Rigidbody2D>() != null && idle.GetComponent<KillSpawn>().enabled
+            && idle.secondaryBodies[0].GetComponent<Rigidbody2D>() == null);
     }
 }

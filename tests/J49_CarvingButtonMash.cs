@@ -3,7 +3,11 @@ using Xunit;
 
 public class J49_CarvingButtonMash : World
 {
-    class End : MasherEndSript { public int calls; public override void MashEnded() { calls++; } }
+    class End : MasherEndSript
+    {
+        public int calls;
+        public override void MashEnded() { calls++; }
+    }
 
     [Fact]
     public void MashingFillsEnergyTheCarvingShowsItAndFullEnds()
@@ -11,7 +15,11 @@ public class J49_CarvingButtonMash : World
         var end = Make<End>(Vector3.zero);
         var g = Make("carving", Vector3.zero, typeof(SpriteRenderer), typeof(ButtonMasher), typeof(CarvingSpriteAlpha));
         var m = g.GetComponent<ButtonMasher>();
-        m.currentEnergy = 0.5f; m.pressEnergyBonus = 0.1f; m.energyDecreaseSpeed = 1; m.mashButton = KeyCode.Space; m.masherEndScript = end.gameObject;
+        m.currentEnergy = 0.5f;
+        m.pressEnergyBonus = 0.1f;
+        m.energyDecreaseSpeed = 1;
+        m.mashButton = KeyCode.Space;
+        m.masherEndScript = end.gameObject;
         EngineHost.Step(10);
         Assert.Equal(0.3f, m.currentEnergy, 3);
         Assert.Equal(0.3f, g.GetComponent<SpriteRenderer>().color.a, 3);
@@ -28,7 +36,10 @@ public class J49_CarvingButtonMash : World
     public void AHeldKeyCountsOnceAndEnergyStopsAtZero()
     {
         var m = Make<ButtonMasher>(Vector3.zero);
-        m.currentEnergy = 0.05f; m.pressEnergyBonus = 0.5f; m.energyDecreaseSpeed = 1; m.mashButton = KeyCode.E;
+        m.currentEnergy = 0.05f;
+        m.pressEnergyBonus = 0.5f;
+        m.energyDecreaseSpeed = 1;
+        m.mashButton = KeyCode.E;
         EngineHost.Step(5);
         Assert.Equal(0f, m.currentEnergy);
         EngineHost.SetKey(KeyCode.E, true);
