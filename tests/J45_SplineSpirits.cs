@@ -45,7 +45,9 @@ public class J45_SplineSpirits : World
         float x = Until(bounce);
         Assert.False(chud.GetComponent<KillSpawn>().enabled);
         Assert.True(hit.particles.isPlaying);
-        Step(30);
+        Step(8);
+        Assert.Equal(x, chud.transform.position.x);
+        Step(22);
         Assert.True(chud.transform.position.x < x - 0.5f);
         Assert.True(chud.GetComponent<KillSpawn>().enabled);
     }
@@ -83,22 +85,6 @@ public class J45_SplineSpirits : World
         Assert.True(!chud && fresh.transform.parent == parent.transform && fresh.transform.position == Vector3.zero);
         Step(10);
         Assert.True(fresh.transform.position.x > 0.5f && fresh.GetComponent<Trail>().emit);
-    }
-
-    [Fact]
-    public void BouncedSpiritWaitsBeforeGoingBack()
-    {
-        Make("hit", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(ForceFieldCollision));
-        ForceFieldCollision.Instance.particles = ForceFieldCollision.Instance.GetComponent<ParticleSystem>();
-        var chud = Chud(typeof(ParticleSystem), typeof(SplineChudBounceTrigger));
-        var bounce = chud.GetComponent<SplineChudBounceTrigger>();
-        bounce.splineWalker = chud.GetComponent<SplineWalker>();
-        bounce.bounceParticles = chud.GetComponent<ParticleSystem>();
-        bounce.bounceDelay = 0.2f;
-        bounce.triggerDelay = 0.5f;
-        float x = Until(bounce);
-        Step(8);
-        Assert.Equal(x, chud.transform.position.x);
     }
 
     [Fact]
