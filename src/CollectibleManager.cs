@@ -14,6 +14,11 @@ public class CollectibleManager : SingletonBehaviour<CollectibleManager>
 
     public event CollectibleGetAction OnCollectibleGet;
 
+    void Start()
+    {
+        SingletonBehaviour<DataPersistence>.Instance.LoadCollectibles();
+    }
+
     public void Collect(string id)
     {
         if (!collected.Contains(id))

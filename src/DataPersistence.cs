@@ -193,9 +193,9 @@ public class DataPersistence : SingletonBehaviour<DataPersistence>
 			try {
 				BinaryFormatter bf = new BinaryFormatter ();
 				bf.Binder = new SaveDataBinder ();
-				FileStream file = File.Open (GetPath () + filename, FileMode.Open);
-				data = bf.Deserialize (file);
-				file.Close ();
+				using (FileStream file = File.Open (GetPath () + filename, FileMode.Open)) {
+					data = bf.Deserialize (file);
+				}
 			} catch (Exception ex) {
 				Debug.LogError (ex.ToString ());
 				Debug.LogError ("Error loading file: " + filename);

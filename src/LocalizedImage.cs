@@ -28,6 +28,9 @@ public class LocalizedImage : LocalizedBehaviour {
 
 	public override void Localize(string locale)
 	{
+		if (image == null) {
+			image = GetComponent<Image> ();
+		}
 		foreach (var imageData in localImages) {
 			Debug.Log("!!! imageData.language:" + imageData.language + ", locale: " + locale);
 			if (imageData.language == locale) {

@@ -44,14 +44,16 @@ public class J03_Checkpoints : World
         EngineHost.RegisterScene("level1", 2, Level);
         EngineHost.RegisterScene("title", 1, () => Sys());
         SceneManager.LoadScene("level1");
+        SingletonBehaviour<CollectibleManager>.Instance.Collect("bone");
         Walk(100);
         var saved = Data.LoadGameData();
         Assert.Equal(("level1", 2, 2), (saved.sceneName, saved.spawnPointId, Last));
 
         SceneManager.LoadScene("title");
         Data.LoadGame();
-        EngineHost.Step(2);
+        EngineHost.Step(3);
         Assert.Equal(("level1", 10f, 2), (SceneManager.GetActiveScene().name, player.transform.position.x, Last));
+        Assert.Equal(new[] { "bone" }, SingletonBehaviour<CollectibleManager>.Instance.GetCollected());
 
         var checkpoint = Zone<LoadCheckpoint>(new Vector3(13, 0, 0));
         checkpoint.id = 1;
@@ -71,9 +73,11 @@ public class J03_Checkpoints : World
         {
             File.WriteAllText(dir + "/mooseman_v3.save", "not a save");
             Assert.Null(Data.LoadGameData().sceneName);
+            Walk(50);
         }
         finally { System.Console.SetError(err); }
         Assert.Contains("Error loading file", log.ToString());
+        Assert.Equal(1, Data.LoadGameData().spawnPointId);
 
         Data.SaveOptions(new OptionsData());
         Data.SaveCollectibles();

@@ -44,7 +44,6 @@ public class J04_Collectibles : World, System.IDisposable
 
         SceneManager.LoadScene("cave");
         EngineHost.Step(1);
-        SingletonBehaviour<DataPersistence>.Instance.LoadCollectibles();
         Assert.Equal(new[] { "a", "b" }, Manager.GetCollected());
         Manager.Collect("c");
         Assert.True(Manager.AllCollected());

@@ -30,6 +30,8 @@ public class J05_Languages : World, System.IDisposable
     public void SteamLanguageAndSelectionRelocaliseEverything()
     {
         var engine = Engine("russian", true);
+        var img = Make("img", Vector3.zero, typeof(Image), typeof(LocalizedImage));
+        img.GetComponent<LocalizedImage>().localImages = Images();
         var text = Make("text", Vector3.zero, typeof(Text), typeof(LocalizedText), typeof(UINewline));
         text.GetComponent<LocalizedText>().localTexts = new[] { T("en-EN", "Hello<br>world"), T("ru-RU", "Privet<BR>mir") };
         var sprite = Make("sprite", Vector3.zero, typeof(SpriteRenderer), typeof(LocalizedSprite));
@@ -44,6 +46,7 @@ public class J05_Languages : World, System.IDisposable
         EngineHost.Step(1);
         Assert.Equal("Hello\nworld", text.GetComponent<Text>().text);
         Assert.Same(en, sprite.GetComponent<SpriteRenderer>().sprite);
+        Assert.Same(en, img.GetComponent<Image>().sprite);
     }
 
     [Fact]
