@@ -13,7 +13,10 @@ public class KillSpawn : TriggerBehaviour {
     /// nothing.
     /// </summary>
     protected override void TriggerAction() {
-		if(doNotKillWithForcefield && SingletonBehaviour<MoosemanForceFieldController>.Instance.ForceFieldActivated)return;
+		if(doNotKillWithForcefield && SingletonBehaviour<MoosemanForceFieldController>.Instance.ForceFieldActivated) {
+			triggered = false;
+			return;
+		}
 		if(SingletonBehaviour<MoosemanDeath>.Instance.immuneToDeath) {
 			triggered = false;
 			return;

@@ -5,6 +5,9 @@ public static class MoosemanUtil
 {
     public static bool IsMooseman(Collider2D collider)
     {
+        if (IsForceField(collider))
+            return false;
+
         int layer = collider.gameObject.layer;
         if (layer == Layers.MOOSEMAN_HUMAN || layer == Layers.MOOSEMAN_SPIRIT)
             return true;

@@ -111,7 +111,7 @@ public class PeraArrowShot : SingletonBehaviour<PeraArrowShot>
 		// A full draw uses maxForce exactly, with no random factor.
 		if (elapsed >= bowstringTime)
 		{
-			return maxForce * coeff;
+			return new Vector2(maxForce.x * coeff, maxForce.y);
 		}
 
         var elapsedRatio = elapsed/bowstringTime;

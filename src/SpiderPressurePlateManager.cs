@@ -47,6 +47,7 @@ public class SpiderPressurePlateManager : MonoBehaviour
     {
         iteration = 0;
         currentCombination = combination1;
+        puzzleArt.SetActivePart(0);
         Reset();
         spiderDamage.ResetDamage();
     }
@@ -107,6 +108,7 @@ public class SpiderPressurePlateManager : MonoBehaviour
         {
             currentCombination = combination3;
         }
+        puzzleArt.SetActivePart(iteration);
         
         Reset();
     }

@@ -4,7 +4,7 @@ using UnityEngine;
 public class Zombie : MonoBehaviour {
     public ZombieKillSpawn killSpawn;
 
-    private void Awake() {
+    private void Start() {
         MoosemanDeath.Instance.SubscribeAction(Kill);
     }
 

@@ -74,8 +74,12 @@ public class J13_DeathAndRespawn : World
         EngineHost.Step(2);
         Assert.Equal(3f, p.transform.position.x);
         death.immuneToDeath = false;
-        Make<MoosemanForceFieldController>(Vector3.zero).ForceFieldActivated = true;
+        var field = Make<MoosemanForceFieldController>(Vector3.zero);
+        field.ForceFieldActivated = true;
         fieldSafe.Trigger();
         Assert.Equal(3f, p.transform.position.x);
+        field.ForceFieldActivated = false;
+        fieldSafe.Trigger();
+        Assert.Equal(0f, p.transform.position.x);
     }
 }

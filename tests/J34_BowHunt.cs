@@ -57,6 +57,8 @@ public class J34_BowHunt : World
         Step(30);
         Assert.True(fall.activeSelf);
         Assert.Equal(0, bow.arrowContainer.childCount);
+        MoosemanMarker.Instance.transform.localScale = new Vector3(-1, 1, 1);
+        Assert.Equal(new Vector2(-10, 4), Shoot(bow, 30));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using static UnityEngine.EngineHost;
 
@@ -46,7 +47,9 @@ public class J38_PatrollingGuards : World
     [Fact]
     public void ChasesTheMovingPlayerKillsAndResets()
     {
-        var zw = Scene();
+        ZombieWalk zw = null;
+        RegisterScene("forest", 2, () => zw = Scene());
+        SceneManager.LoadScene("forest");
         var roam = zw.GetComponent<ZombieRoamingState>();
         var chase = zw.GetComponent<ZombieChasePlayerState>();
         Step(1);

@@ -16,8 +16,19 @@ public class J41_SpiderPlatePuzzle : World
         player = Player(new Vector3(-10, 0, 0));
         player.AddComponent<MoosemanMarker>();
         M<CameraShake>().enabled = false;
-        M<MoosemanDeath>().CleanSubscribers();
+        var death = Make("death", Vector3.zero, typeof(Animator), typeof(AudioSource), typeof(DeathEffect), typeof(MoosemanDeath));
+        death.GetComponent<DeathEffect>().audioSource = death.GetComponent<AudioSource>();
+        death.GetComponent<MoosemanDeath>().CleanSubscribers();
+        M<InputManager>();
+        M<MoosemanSpiritWorld>().inSpiritWorld = true;
         mgr = M<SpiderPressurePlateManager>();
+        var art = mgr.puzzleArt = M<SpiderPuzzleArt>();
+        art.part1 = new[] { M<SpriteRenderer>() };
+        art.part2 = new[] { M<SpriteRenderer>() };
+        art.part3 = new[] { M<SpriteRenderer>() };
+        art.humanColor = Color.white;
+        art.spiritColor = Color.red;
+        art.speed = 5;
         mgr.combination1 = new[] { 2, 0, 1 };
         mgr.combination2 = new[] { 1, 2, 0 };
         mgr.combination3 = new[] { 0, 1, 2 };
@@ -61,11 +72,23 @@ public class J41_SpiderPlatePuzzle : World
         }
     }
 
+    /// <summary>Green of the art part's tint: 1 in the human colour, near 0 in the spirit colour.</summary>
+    float Green(System.Func<SpiderPuzzleArt, SpriteRenderer[]> part)
+    {
+        Step(20);
+        return part(mgr.puzzleArt)[0].color.g;
+    }
+
     [Fact]
     public void ThreeCombinationsInTurnDamageTheSpiderAndTheThirdSolvesIt()
     {
         Scene();
+        Assert.True(Green(a => a.part3) < 0.2f);
+        MoosemanSpiritWorld.Instance.inSpiritWorld = false;
         Press(2, 0, 1);
+        Assert.True(Green(a => a.part3) > 0.99f);
+        MoosemanSpiritWorld.Instance.inSpiritWorld = true;
+        Assert.True(Green(a => a.part1) < 0.2f);
         Assert.Equal(Color.white, dmg.retinas[0].color);
         Assert.True(dmg.headAnimator.GetBool("Damage") && dmg.bigSpiderAnimator.GetBool("Damage"));
         Assert.True(mgr.pressurePlates[0].animator.GetBool(AnimationNames.RELEASE));
@@ -79,6 +102,8 @@ public class J41_SpiderPlatePuzzle : World
         Assert.Equal(Color.red, dmg.retinas[2].color);
         Assert.True(dmg.exit.activeSelf && dmg.spiderDies.isPlaying && dmg.bigSpiderAnimator.GetBool("End"));
         Assert.Equal(Layers.BOTH_WORLDS, dmg.grounds[0].layer);
+        MoosemanDeath.Instance.Reap();
+        Assert.True(Green(a => a.part3) < 0.2f);
     }
 
     [Fact]
@@ -87,26 +112,5 @@ public class J41_SpiderPlatePuzzle : World
         Scene();
         Press(2, 2, 0, 1);
         Assert.Equal(Color.white, dmg.retinas[0].color);
-    }
-
-    [Fact]
-    public void ChosenPartFadesThePreviousOneBack()
-    {
-        Make<InputManager>(Vector3.zero);
-        var world = Make<MoosemanSpiritWorld>(Vector3.zero);
-        var art = Make<SpiderPuzzleArt>(Vector3.zero);
-        art.part1 = new[] { Make<SpriteRenderer>(Vector3.zero) };
-        art.part2 = new[] { Make<SpriteRenderer>(Vector3.zero) };
-        art.part3 = new[] { Make<SpriteRenderer>(Vector3.zero) };
-        art.humanColor = Color.white;
-        art.spiritColor = Color.red;
-        art.speed = 5;
-        world.inSpiritWorld = true;
-        EngineHost.Step(20);
-        Assert.True(art.part3[0].color.g < 0.2f);
-        art.SetActivePart(1);
-        world.inSpiritWorld = false;
-        EngineHost.Step(20);
-        Assert.True(art.part3[0].color.g > 0.99f);
     }
 }

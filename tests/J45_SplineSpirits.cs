@@ -7,7 +7,7 @@ public class J45_SplineSpirits : World
     static GameObject Chud(params System.Type[] types)
     {
         var c = Make("field", new Vector3(2.5f, 0, 0), typeof(Rigidbody2D), typeof(CircleCollider2D),
-            typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
+            typeof(MoosemanForceFieldController), typeof(MoosemanMarker)).GetComponent<MoosemanForceFieldController>();
         c.enabled = false;
         c.colliders = new Collider2D[] { c.GetComponent<CircleCollider2D>() };
         var s = Make<BezierSpline>(Vector3.zero);
@@ -42,7 +42,9 @@ public class J45_SplineSpirits : World
         bounce.bounceParticles = chud.GetComponent<ParticleSystem>();
         bounce.bounceDelay = 0.2f;
         bounce.triggerDelay = 0.5f;
+        var death = Make<MoosemanDeath>(new Vector3(9, 0, 0));
         float x = Until(bounce);
+        Assert.Equal(9f, death.transform.position.x);
         Assert.False(chud.GetComponent<KillSpawn>().enabled);
         Assert.True(hit.particles.isPlaying);
         Step(8);

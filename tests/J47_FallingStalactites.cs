@@ -53,13 +53,15 @@ public class J47_FallingStalactites : World
         hit.particles = hit.GetComponent<ParticleSystem>();
         hit.sound = hit.GetComponent<AudioSource>();
         var c = Make("field", new Vector3(5, 0, 0), typeof(CircleCollider2D),
-            typeof(MoosemanForceFieldController)).GetComponent<MoosemanForceFieldController>();
+            typeof(MoosemanForceFieldController), typeof(MoosemanMarker)).GetComponent<MoosemanForceFieldController>();
         c.enabled = false;
         c.colliders = new Collider2D[] { c.GetComponent<CircleCollider2D>() };
         Ground(-10);
         var idle = Stalactite(new Vector3(-10, 0, 0), false);
         var t = Stalactite(new Vector3(5, 0.5f, 0), true);
+        var death = Make<MoosemanDeath>(new Vector3(9, 0, 0));
         EngineHost.Step(2);
+        Assert.Equal(9f, death.transform.position.x);
         Assert.True(t.GetComponent<Rigidbody2D>() == null && hit.particles.transform.position == t.transform.position
             && hit.particles.isPlaying && hit.sound.isPlaying);
         Assert.True(idle.GetComponent<Rigidbody2D>() != null && idle.GetComponent<KillSpawn>().enabled
