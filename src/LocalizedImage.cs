@@ -9,10 +9,6 @@ public class LocalizedImage : LocalizedBehaviour {
 
 	void Start()
 	{
-		if (image == null) {
-			image = GetComponent<Image> ();
-		}
-
 		if (SteamManager.Initialized) {
 			string language = Steamworks.SteamApps.GetCurrentGameLanguage ();
 			if (language.Equals ("russian"))
