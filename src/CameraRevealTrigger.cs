@@ -30,6 +30,7 @@ public class CameraRevealTrigger : TriggerBehaviour {
 	protected override void TriggerAction ()
 	{
 		if (CanBeSkipped() || CanBeExitedOnSpirit()) {
+			enabled = false;
 			return;
 		}
 
@@ -93,6 +94,7 @@ public class CameraRevealTrigger : TriggerBehaviour {
 
 			if (CanBeSkipped() || CanBeExitedOnSpirit()) {
 				TurnOff();
+				return;
 			}
 
 

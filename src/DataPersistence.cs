@@ -96,7 +96,8 @@ public class DataPersistence : SingletonBehaviour<DataPersistence>
 	
 	public void LoadGame()
 	{
-		gameData = (GameData)LoadData(FILE_NAME);
+		gameData = LoadGameData();
+		if (gameData.sceneName == null) return;
         StartLoad(LoadSavedSpawn, gameData.sceneName);
 	}
 

@@ -62,7 +62,7 @@ public class Hare : MonoBehaviour {
         Vector3 localScale = transform.localScale;
         localScale.x *= -1;
         transform.localScale = localScale;
-        dir = localScale.x;
+        dir = Mathf.Sign(localScale.x);
     }
 
     public void ImmediateDecide() {

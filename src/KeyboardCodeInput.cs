@@ -85,6 +85,16 @@ public class KeyboardCodeInput : DoubleEndedTriggerBehaviour
     {
         KeyCode? result = null;
         float horizontalInput = 0;
+        float verticalInput = InputManager.VerticalAxisInput();
+
+        if (verticalInput > 0f)
+        {
+            result = KeyCode.UpArrow;
+        }
+        if (verticalInput < 0f)
+        {
+            result = KeyCode.DownArrow;
+        }
 
         if(InputManager.HorizontalAxisInput() != 0)
         {

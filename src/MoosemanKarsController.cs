@@ -41,10 +41,6 @@ public class MoosemanKarsController : SingletonBehaviour<MoosemanKarsController>
 
 	    var hAxisInput = InputManager.HorizontalAxisInput();
 
-		// With input held, moveX is damped twice per step, toward 0 and then toward ±1, and both
-		// calls share xVelocity.
-		moveX = DampX(moveX, 0);
-
 		if (hAxisInput > 0)
 		{
 			moveX = DampX(moveX, 1);
@@ -53,10 +49,12 @@ public class MoosemanKarsController : SingletonBehaviour<MoosemanKarsController>
 		{
 			moveX = DampX(moveX, -1);
 		}
+		else
+		{
+			moveX = DampX(moveX, 0);
+		}
 
 	    var vAxisInput = InputManager.VerticalAxisInput();
-
-		moveY = DampY(moveY, 0);
 
         if (vAxisInput > 0)
         {
@@ -65,6 +63,10 @@ public class MoosemanKarsController : SingletonBehaviour<MoosemanKarsController>
         else if (vAxisInput < 0)
         {
             moveY = DampY(moveY, -1);
+        }
+        else
+        {
+            moveY = DampY(moveY, 0);
         }
 
         // defaultMoveX adds a constant drift. With moveX 0.5, defaultMoveX 0.25 and maxSpeedX 8, x

@@ -73,6 +73,7 @@ public class J03_Checkpoints : World
         {
             File.WriteAllText(dir + "/mooseman_v3.save", "not a save");
             Assert.Null(Data.LoadGameData().sceneName);
+            Data.LoadGame();
             Walk(50);
         }
         finally { System.Console.SetError(err); }

@@ -39,6 +39,7 @@ public class J07_CheatCodes : World
     static void Left(int wait = 1) => Press(KeyCode.LeftArrow, "Horizontal", -1, wait);
     static void Right() => Press(KeyCode.RightArrow, "Horizontal", 1);
     static void Up() => Press(KeyCode.UpArrow, "Vertical", 1);
+    static void Down() => Press(KeyCode.DownArrow, "Vertical", -1);
     static void Space() => Press(KeyCode.Space, "SpiritWorld", 1);
     static void X() => Press(KeyCode.X, "Fire", 1);
 
@@ -57,6 +58,23 @@ public class J07_CheatCodes : World
         First(true);
         Left();
         Right();
+        Space();
+        Assert.Equal(Color.red, head.color);
+    }
+
+    [Fact]
+    public void DefaultCodeIsEntered()
+    {
+        Scene<KeyboardCodeInput>(true, c => c.onlyTrigger = true);
+        Up();
+        Up();
+        Down();
+        Down();
+        Left();
+        Right();
+        Left();
+        Right();
+        Space();
         Space();
         Assert.Equal(Color.red, head.color);
     }

@@ -44,6 +44,9 @@ public class J12_Riding : World
         Ride(0, 0, 300);
         Assert.Equal(2f, kars.rigidbody2D.velocity.x, 1);
         Assert.Equal(0f, kars.rigidbody2D.velocity.y, 1);
+        Ride(1, 1, 300);
+        Assert.Equal(10f, kars.rigidbody2D.velocity.x, 2);
+        Assert.Equal(8f, kars.rigidbody2D.velocity.y, 2);
     }
 
     [Fact]

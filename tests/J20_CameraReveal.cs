@@ -53,6 +53,26 @@ public class J20_CameraReveal : World
     }
 
     [Fact]
+    public void SkippingKeepsTheCameraTarget()
+    {
+        r.changeTarget = r.exitOnSiritWorld = true;
+        r.newTarget = Make("far", new Vector3(20, 0, 0)).transform;
+        MoosemanSpiritWorld.Instance.inSpiritWorld = true;
+        smooth.xOffset = 2;
+        EngineHost.Step(20);
+        Assert.Equal((GameObjectNames.MOOSEMAN, 2f), (smooth.target.name, smooth.xOffset));
+
+        MoosemanSpiritWorld.Instance.inSpiritWorld = false;
+        r.ResetTrigger();
+        r.Trigger();
+        EngineHost.Step(40);
+        Assert.Equal(r.newTarget, smooth.target);
+        EngineHost.SetKey(KeyCode.Escape, true);
+        EngineHost.Step(1);
+        Assert.Equal((GameObjectNames.MOOSEMAN, 2f), (smooth.target.name, smooth.xOffset));
+    }
+
+    [Fact]
     public void EscapeSkipsUnlessUnskippable()
     {
         r.unscippable = true;

@@ -70,6 +70,9 @@ public class J23_EnterExitZones : World
         field.enabled = false;
         EngineHost.Step(100);
         Assert.True(lamp.transform.position.y > 4.5f);
+        zone.initialPos = null;
+        EngineHost.Step(2);
+        Assert.True(lamp.transform.position.y > 4.5f);
         field.ForceFieldActivated = true;
         EngineHost.Step(100);
         Assert.True(lamp.transform.position.y < 0.5f);

@@ -48,4 +48,16 @@ public class J35_HaresAndSacrifice : World
         Assert.Equal(3, vorsa.GetComponent<Animator>().GetInteger("KillCount"));
         Assert.True(vorsa.collectible.activeSelf && vorsa.sacrificeStop.newAudio.isPlaying);
     }
+
+    [Fact]
+    public void AFlipKeepsTheRunDistanceWhateverTheScale()
+    {
+        Make("vorsa", new Vector3(10, 0, 0), typeof(Animator), typeof(Vorsa));
+        var hare = Hare(0);
+        hare.transform.localScale = new Vector3(-2, 1, 1);
+        Step(1);
+        hare.Flip();
+        hare.Run(0.25f);
+        Assert.Equal(-5f, hare.targetX);
+    }
 }
