@@ -29,7 +29,7 @@ public class AudioFadeInOut : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        if(started && (previousAudio == null || previousAudio.volume > 0))
+        if(started && (previousAudio == null || previousAudio.volume > 0 || newAudio != null && newAudio.volume < newAudioVolumeCap))
         {
             float amount = fadeSpeed * Time.deltaTime;
             if (previousAudio != null)
@@ -43,7 +43,7 @@ public class AudioFadeInOut : MonoBehaviour
             }
         }
 
-        if(started && previousAudio != null && previousAudio.volume <= 0)
+        if(started && previousAudio != null && previousAudio.volume <= 0 && (newAudio == null || newAudio.volume >= newAudioVolumeCap))
         {
             enabled = false;
             previousAudio.Stop();

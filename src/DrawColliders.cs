@@ -28,10 +28,10 @@ public class DrawColliders : MonoBehaviour {
 		float offsetY = box != null ? box.offset.y : 0f;
 		if (box != null)
 		{
-			Vector3 p1 = new Vector3(transform.position.x - box.size.x/2 + offsetX, transform.position.y + box.size.y/2 + offsetY, offsetX);
-			Vector3 p2 = new Vector3(transform.position.x - box.size.x/2 + offsetX, transform.position.y - box.size.y/2 + offsetY, offsetX);
-			Vector3 p3 = new Vector3(transform.position.x + box.size.x/2 + offsetX, transform.position.y - box.size.y/2 + offsetY, offsetX);
-			Vector3 p4 = new Vector3(transform.position.x + box.size.x/2 + offsetX, transform.position.y + box.size.y/2 + offsetY, offsetX);
+			Vector3 p1 = new Vector3(transform.position.x - box.size.x/2 + offsetX, transform.position.y + box.size.y/2 + offsetY, 0);
+			Vector3 p2 = new Vector3(transform.position.x - box.size.x/2 + offsetX, transform.position.y - box.size.y/2 + offsetY, 0);
+			Vector3 p3 = new Vector3(transform.position.x + box.size.x/2 + offsetX, transform.position.y - box.size.y/2 + offsetY, 0);
+			Vector3 p4 = new Vector3(transform.position.x + box.size.x/2 + offsetX, transform.position.y + box.size.y/2 + offsetY, 0);
 			Gizmos.color = Color.red;
 			Gizmos.DrawLine(p1, p2);
 			Gizmos.DrawLine(p2, p3);

@@ -17,7 +17,7 @@ public class MoosemanDeath : SingletonBehaviour<MoosemanDeath>
 
     HashSet<Action> subscribersClone;
 
-    void OnDisable()
+    void OnDestroy()
     {
         SceneManager.activeSceneChanged -= CleanSubscribers;
     }

@@ -52,7 +52,10 @@ public class MoosemanFootsteps : SingletonBehaviour<MoosemanFootsteps>
 
         // At least two clips are needed: with one clip, the right-foot index is 1.
         if (currentSounds.Clips.Length < 2)
+        {
 			Debug.LogError("No rightfoot sound");
+			return;
+        }
 
         int n;
 

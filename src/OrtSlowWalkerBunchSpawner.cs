@@ -61,7 +61,7 @@ public class OrtSlowWalkerBunchSpawner : MonoBehaviour {
                 }
             } else {
                 frontCount++;
-                if (maxPosition.x < x) {
+                if (maxPosition.x < x || maxPosition.x == 0) {
                     maxPosition = ortPosition;
                 }
             }

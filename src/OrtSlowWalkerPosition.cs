@@ -40,7 +40,7 @@ public class OrtSlowWalkerPosition : MonoBehaviour
     void Update()
     {
         if (bordersSet) {
-            if (transform.position.x< leftBorder.position.x || transform.position.x > rightBorder.position.x) {
+            if (GetPosition().x < leftBorder.position.x || GetPosition().x > rightBorder.position.x) {
                 pool.PutOrt(gameObject);
             }   
         }

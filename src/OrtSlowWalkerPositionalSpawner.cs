@@ -62,7 +62,7 @@ public class OrtSlowWalkerPositionalSpawner : OrtSlowWalkerSimpleSpawner
             else
             {
                 frontCount++;
-                if(maxPosition.x < x)
+                if(maxPosition.x < x || maxPosition.x == 0)
                 {
                     maxPosition = currentPosition;
                 }

@@ -120,7 +120,7 @@ public class SpiderAnimationHelper : MonoBehaviour
 
             sprite.color = color;
 
-            if(sprite.color.a >= 1)
+            if(appear && sprite.color.a >= 1)
             {
                 appear = false;
                 Unfold();

@@ -92,9 +92,9 @@ public class VakulSplineWalker : MonoBehaviour {
 
         if (lookForward)
         {
-            // Heading is taken from this object's own position towards the target's previous
-            // position, not from the curve's tangent.
-            Vector3 direction = lastPosition - transform.position;
+            // Heading is taken from the target's new position towards its previous one, as
+            // WolfSplineAttack does, not from the curve's tangent.
+            Vector3 direction = lastPosition - target.position;
             float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
             target.rotation = Quaternion.Euler(0f, 0f, angle);
         }
