@@ -53,7 +53,7 @@ public class DialogueInitiate : DoubleEndedTriggerBehaviour
 
                 foreach (Animator anim in moosemenAnimators)
                 {
-                    anim.SetFloat("Speed", 0);
+                    anim.SetFloat(AnimationParameterNames.SPEED, 0);
                     anim.SetBool("IsWalking", false);
                 }
             }

@@ -55,7 +55,7 @@ public class Hare : MonoBehaviour {
     }
 
     public void Turn() {
-        animator.SetTrigger("Turn");
+        animator.SetTrigger(AnimationNames.TURN);
     }
 
     public void Flip() {

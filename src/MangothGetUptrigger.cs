@@ -24,7 +24,7 @@ public class MangothGetUptrigger : DoubleEndedTriggerBehaviour {
     }
 
     private void GetUp() {
-        mangothAnimator.SetTrigger("GetUp");
+        mangothAnimator.SetTrigger(AnimationNames.GETUP);
         foreach (var particleObj in particles) {
             particleObj.SetActive(true);
         }

@@ -254,13 +254,13 @@ public class MoosmanController : SingletonBehaviour<MoosmanController>
         if (forceFieldEnabled)
         {
 	        MoosemanAnimationUtility.SetFloat(animators, "Velocity", 0);
-	        MoosemanAnimationUtility.SetFloat(animators, "Speed", 0);
+	        MoosemanAnimationUtility.SetFloat(animators, AnimationParameterNames.SPEED, 0);
         }
         else
         {
 	        MoosemanAnimationUtility.SetFloat(animators, "Velocity", Mathf.Abs(rigidbody2D.velocity.x));
 	        // Speed is always 0 or 1.
-	        MoosemanAnimationUtility.SetFloat(animators, "Speed", Mathf.Abs(move));
+	        MoosemanAnimationUtility.SetFloat(animators, AnimationParameterNames.SPEED, Mathf.Abs(move));
         }
 	}
 

@@ -20,7 +20,7 @@ public class SteamArchaeologistAchievement : MonoBehaviour
     {
         if (SingletonBehaviour<CollectibleManager>.Instance.AllCollected())
         {
-            SteamAchievements.GetAchievement("ACHIEVEMENT_15");
+            SteamAchievements.GetAchievement(SteamAchievementNames.ACHIEVEMENT_15);
         }
     }
 }

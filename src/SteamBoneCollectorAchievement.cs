@@ -43,7 +43,7 @@
 		}
 
 		if (AllCollected()) {
-			SteamAchievements.GetAchievement("ACHIEVEMENT_6");
+			SteamAchievements.GetAchievement(SteamAchievementNames.ACHIEVEMENT_6);
 			enabled = false;
 		}
 	}

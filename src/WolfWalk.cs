@@ -49,9 +49,9 @@ public class WolfWalk : MonoBehaviour {
     private void ResetAllTriggers() {
         animator.ResetTrigger("Attack");
         animator.ResetTrigger("Walk");
-        animator.ResetTrigger("Wait");
+        animator.ResetTrigger(AnimationNames.WAIT);
         animator.ResetTrigger("Dead");
-        animator.ResetTrigger("Turn");
+        animator.ResetTrigger(AnimationNames.TURN);
     }
 
     private void ResetWolf() {
@@ -63,7 +63,7 @@ public class WolfWalk : MonoBehaviour {
             ResetAllTriggers();
             StartWalk();
         } else {
-            animator.SetTrigger("Wait");
+            animator.SetTrigger(AnimationNames.WAIT);
         }
         GetComponent<WolfSplineAttack>().ResetAttack();
         ResetFacing();
@@ -113,7 +113,7 @@ public class WolfWalk : MonoBehaviour {
     }
 
     public void TurnAround() {
-        animator.SetTrigger("Turn");
+        animator.SetTrigger(AnimationNames.TURN);
         if (elapsed < turnAroundDelay && !forceChase) {
             return;
         }
