@@ -11,8 +11,7 @@ public class BirdFlight : MonoBehaviour {
 		float posX = transform.position.x + speedX * deltaTime;
 		float posY = transform.position.y + speedY * deltaTime;
 		
-		var newPos = new Vector3 (posX, posY);
-		transform.position = newPos;
+		transform.position = new Vector3 (posX, posY);
 		
 		if (transform.position.y > destructionY) {
 			Destroy (this.gameObject);

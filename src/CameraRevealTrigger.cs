@@ -99,10 +99,10 @@ public class CameraRevealTrigger : TriggerBehaviour {
 
 
 			if ((distance > 0 && cameraPos.x < targetX) || ((distance < 0 && cameraPos.x > targetX))) {
-				float directionX = cameraPos.x + Mathf.Sign(distance) * cameraSpeed * Time.deltaTime;
+				float positionX = cameraPos.x + Mathf.Sign(distance) * cameraSpeed * Time.deltaTime;
 				float positionY =  cameraPos.y;
-				float poisitionZ = cameraPos.z;
-				smoothCamera2D.transform.position = new Vector3(directionX, positionY, poisitionZ);
+				float positionZ = cameraPos.z;
+				smoothCamera2D.transform.position = new Vector3(positionX, positionY, positionZ);
 			} 
 			else if ((distance > 0 && cameraPos.x >= targetX) || ((distance < 0 && cameraPos.x <= targetX))) {
 				if (changeTarget) {

@@ -66,15 +66,15 @@ public class DrawBoxCollidersInChildren : MonoBehaviour
     }
 
     /// <summary>
-    /// Counterclockwise rotation of (x1, y1) about the pivot (tx1, ty1).
+    /// Counterclockwise rotation of (x, y) about the pivot (pivotX, pivotY).
     /// </summary>
-    private float RotateX(float x1, float y1, float tx1, float ty1, float angleRad)
+    private float RotateX(float x, float y, float pivotX, float pivotY, float angleRad)
     {
-        return Mathf.Cos(angleRad) * (x1 - tx1) - Mathf.Sin(angleRad) * (y1 - ty1) + tx1;
+        return Mathf.Cos(angleRad) * (x - pivotX) - Mathf.Sin(angleRad) * (y - pivotY) + pivotX;
     }
 
-    private float RotateY(float x1, float y1, float tx1, float ty1, float angleRad)
+    private float RotateY(float x, float y, float pivotX, float pivotY, float angleRad)
     {
-        return Mathf.Sin(angleRad) * (x1 - tx1) + Mathf.Cos(angleRad) * (y1 - ty1) + ty1;
+        return Mathf.Sin(angleRad) * (x - pivotX) + Mathf.Cos(angleRad) * (y - pivotY) + pivotY;
     }
 }

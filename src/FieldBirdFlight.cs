@@ -48,8 +48,7 @@ public class FieldBirdFlight : TriggerBehaviour {
 			float posX = body.position.x + speedX * deltaTime;
 			float posY = body.position.y + speedY * deltaTime;
 
-			var newPos = new Vector3 (posX, posY);
-			body.position = newPos;
+			body.position = new Vector3 (posX, posY);
 
 			if (body.position.y > destructionY) {
 				Destroy (destroyedObject);

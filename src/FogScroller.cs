@@ -20,7 +20,7 @@ public class FogScroller : MonoBehaviour
 
         Vector3 position = transform.position + new Vector3(travelDist, 0f, 0f);
         
-        GameObject obj = Instantiate(this.gameObject, position, transform.rotation) as GameObject;
+        GameObject obj = Instantiate(this.gameObject, position, transform.rotation);
         obj.transform.parent = transform;
         DestroyImmediate(obj.GetComponent<FogScroller>());
 
@@ -56,8 +56,7 @@ public class FogScroller : MonoBehaviour
                 }
             }
 
-            Vector3 delta = bounceDir * Vector3.right * Time.deltaTime * scrollSpeed;
-            transform.position += delta;
+            transform.position += bounceDir * Vector3.right * Time.deltaTime * scrollSpeed;
         }
 	}
 }

@@ -9,8 +9,7 @@ public class GameObjectLocalPositionFromPosition : PVNBehaviour {
 	protected override void Interpolation() {
         if (pvn.entered) {
             Vector3 position = target.transform.localPosition;        
-            float localY = Mathf.Lerp(startY, endY, pvn.value);
-            position.y = localY;
+            position.y = Mathf.Lerp(startY, endY, pvn.value);
             target.transform.localPosition = position;
         }
 	}

@@ -30,8 +30,7 @@ public class GameObjectPositionInterpolation : MonoBehaviour
 
 
         // Lerp clamps the phase at 1, so the wrap frame lands exactly on end.
-        Vector3 interpolation = Vector3.Lerp(start.position, end.position, interpolationPhase);
-        target.position = interpolation;
+        target.position = Vector3.Lerp(start.position, end.position, interpolationPhase);
 
         if (interpolationPhase >= 1 && repeat) {
             ResetInterpolation();

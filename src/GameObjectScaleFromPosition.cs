@@ -15,13 +15,11 @@ public class GameObjectScaleFromPosition : PVNBehaviour {
             Vector3 scale = target.transform.localScale;
 
             if (useScaleX) {
-                float localScaleX = Mathf.Lerp(startScaleX, endScaleX, pvn.value);
-                scale.x = localScaleX;
+                scale.x = Mathf.Lerp(startScaleX, endScaleX, pvn.value);
             }
 
             if (useScaleY) {
-                float localScaleY = Mathf.Lerp(startScaleY, endScaleY, pvn.value);
-                scale.y = localScaleY;
+                scale.y = Mathf.Lerp(startScaleY, endScaleY, pvn.value);
             }
 
             target.transform.localScale = scale;

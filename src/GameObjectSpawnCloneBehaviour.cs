@@ -18,7 +18,7 @@ public class GameObjectSpawnCloneBehaviour : MonoBehaviour {
 
 	public void Clone() {
 		first = false;
-		clone = Instantiate(prototype, prototype.transform.position, prototype.transform.rotation) as GameObject;
+		clone = Instantiate(prototype, prototype.transform.position, prototype.transform.rotation);
 		clone.name = prototype.name;
 		clone.transform.SetParent(prototype.transform.parent);
 		clone.SetActive(false);

@@ -47,7 +47,7 @@ public class InputManager : SingletonBehaviour<InputManager>
         SceneManager.activeSceneChanged -= ResetHold;
     }
 
-    public void ResetHold(Scene scene, Scene mode)
+    public void ResetHold(Scene scene, Scene next)
     {
         ResetHold();
     }

@@ -162,9 +162,9 @@ public class KeyboardCodeInput : DoubleEndedTriggerBehaviour
     {
         if (receivers != null)
         {
-            foreach (GameObject gameObject in receivers)
+            foreach (GameObject receiver in receivers)
             {
-                gameObject.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+                receiver.SendMessage(message, SendMessageOptions.DontRequireReceiver);
             }
         }
 

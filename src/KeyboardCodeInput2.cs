@@ -102,9 +102,9 @@ public class KeyboardCodeInput2 : DoubleEndedTriggerBehaviour
     {
         if (receivers != null)
         {
-            foreach (GameObject gameObject in receivers)
+            foreach (GameObject receiver in receivers)
             {
-                gameObject.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+                receiver.SendMessage(message, SendMessageOptions.DontRequireReceiver);
             }
         }
         completed = true;

@@ -41,8 +41,8 @@ public class LayerColoring : MonoBehaviour {
 	{
 		if (sky == null || sky.gameObject == null)
 			return;
-		var terrain = sky.gameObject.GetComponent<MeshRenderer>();
-		terrain.sharedMaterial.color = sky.color;
+		var meshRenderer = sky.gameObject.GetComponent<MeshRenderer>();
+		meshRenderer.sharedMaterial.color = sky.color;
 	}
 
 	private void SetColor(Transform child, Color color)

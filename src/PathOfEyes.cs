@@ -56,7 +56,7 @@ public class PathOfEyes : MonoBehaviour {
 	}
 
 	private void SpawnEye(Vector3 position) {
-		GameObject eye = Instantiate(eyePrefab, position, Quaternion.identity) as GameObject;
+		GameObject eye = Instantiate(eyePrefab, position, Quaternion.identity);
 		float scale =Random.Range(minScale, maxScale);
 		eye.transform.localScale = new Vector3(scale,scale,scale);
 		eye.transform.parent = this.transform;

@@ -38,10 +38,10 @@ public class ReflectionQuad : MonoBehaviour {
         reflectionCamera.aspect = (transform.localScale.x * xCoeff) / (transform.localScale.y * yCoeff);
 
 
-        Vector3 pos2 = reflectionCamera.transform.position;
-        pos2.x = transform.position.x;
-        pos2.y = reflectionCamera.transform.position.y;
-        reflectionCamera.transform.position = pos2;
+        Vector3 cameraPos = reflectionCamera.transform.position;
+        cameraPos.x = transform.position.x;
+        cameraPos.y = reflectionCamera.transform.position.y;
+        reflectionCamera.transform.position = cameraPos;
 
     }
 

@@ -7,9 +7,7 @@ public class SimpleSpriteCollection : Incarnation
 
     protected override void Start()
     {
-        SpriteRenderer[] spritesRenderers = GetComponentsInChildren<SpriteRenderer>();
-
-        sprites = new List<SpriteRenderer>(spritesRenderers);
+        sprites = new List<SpriteRenderer>(GetComponentsInChildren<SpriteRenderer>());
         SetColor(0);
     }
 

@@ -92,12 +92,12 @@ public class SmoothCamera2D : SingletonBehaviour<SmoothCamera2D>
             }
         }
 
-        float theta = Camera.main.orthographicSize * Camera.main.pixelWidth / Camera.main.pixelHeight;
+        float halfWidth = Camera.main.orthographicSize * Camera.main.pixelWidth / Camera.main.pixelHeight;
 
-        hit = Physics2D.Raycast(transform.position, Vector2.left, theta + raycastOffset, 1 << Layers.CAMERA_BOUNDS);
+        hit = Physics2D.Raycast(transform.position, Vector2.left, halfWidth + raycastOffset, 1 << Layers.CAMERA_BOUNDS);
         if (hit.collider == null)
         {
-            Debug.DrawRay(transform.position, theta * Vector2.left, Color.cyan);
+            Debug.DrawRay(transform.position, halfWidth * Vector2.left, Color.cyan);
         }
         else
         {
@@ -105,7 +105,7 @@ public class SmoothCamera2D : SingletonBehaviour<SmoothCamera2D>
         }
         if (hit.collider != null)
         {
-            float x_val = hit.point.x + theta;
+            float x_val = hit.point.x + halfWidth;
             if (x_val > position.x && !IgnoreResult(hit.point))
             {
                 x_val = Mathf.Clamp(Mathf.SmoothDamp(position.x, x_val, ref velocity2, 1f), x_val, position.x);
@@ -113,11 +113,11 @@ public class SmoothCamera2D : SingletonBehaviour<SmoothCamera2D>
             }
         }
 
-        hit = Physics2D.Raycast(transform.position, Vector2.right, theta + raycastOffset, 1 << Layers.CAMERA_BOUNDS);
-        Debug.DrawRay(transform.position, theta * Vector2.right, Color.cyan);
+        hit = Physics2D.Raycast(transform.position, Vector2.right, halfWidth + raycastOffset, 1 << Layers.CAMERA_BOUNDS);
+        Debug.DrawRay(transform.position, halfWidth * Vector2.right, Color.cyan);
         if (hit.collider != null)
         {
-            float x_val = hit.point.x - theta;
+            float x_val = hit.point.x - halfWidth;
             if (x_val < position.x && !IgnoreResult(hit.point))
             {
                 x_val = Mathf.Clamp(Mathf.SmoothDamp(position.x, x_val, ref velocity2, 1f), position.x, x_val);
@@ -152,8 +152,7 @@ public class SmoothCamera2D : SingletonBehaviour<SmoothCamera2D>
             position = Vector3.SmoothDamp(transform.position, clampCenter, ref velocity, currentDampTime);
         }
         position = ShakePosition(position);
-        Vector3 bounded = BoundPosition(position);
-        transform.position = bounded;
+        transform.position = BoundPosition(position);
 
         if (NearlyOnXPosition(clampCenter) && NearlyOnYPosition(clampCenter))
         {

@@ -121,7 +121,6 @@ public class SpiderAttackRoutine : MonoBehaviour
         }
 
         Vector3 position = spline.GetPoint(inverse ? 1 - progress : progress);
-        Vector3 prev = movingElement.position;
         movingElement.position = position;
 
         if(progress == 1f && !reverse)

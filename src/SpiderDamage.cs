@@ -52,7 +52,7 @@ public class SpiderDamage : MonoBehaviour
     public void PuzzleSolved()
     {
         // Steam Achievement
-        SteamAchievements.GetAchievement("ACHIEVEMENT_7");
+        SteamAchievements.GetAchievement(SteamAchievementNames.ACHIEVEMENT_7);
 
         SingletonBehaviour<CameraShake>.Instance.Shake(0.15f, 0.001f);
 
@@ -78,9 +78,9 @@ public class SpiderDamage : MonoBehaviour
         
         foreach(var sprite in spiritSprites)
         {
-            Color humanColor = sprite.color;
-            humanColor.a = 1;
-            sprite.color = humanColor;
+            Color spiritColor = sprite.color;
+            spiritColor.a = 1;
+            sprite.color = spiritColor;
             
             Destroy(sprite.GetComponent<SimpleSpirit>());
         }

@@ -19,7 +19,7 @@ public class SpiderPuzzleArt : MonoBehaviour {
 
 	private float t = 0;
 	private float t1 = 0;
-	private bool changedWorld = false;
+	private bool partChanged = false;
 
 	private SpriteRenderer[] previousPart;
 
@@ -54,7 +54,7 @@ public class SpiderPuzzleArt : MonoBehaviour {
 		}
 		// previousPart is null after the first SetActivePart call from Start, so no fade-back runs
 		// until a second part has been chosen.
-		if (changedWorld && t1 < 1 && previousPart != null)
+		if (partChanged && t1 < 1 && previousPart != null)
 		{
 			ColorPreviousPart();
 			t1 += speed * Time.deltaTime;
@@ -69,7 +69,7 @@ public class SpiderPuzzleArt : MonoBehaviour {
 	{
 		t1 = 0;
 		t = 0;
-		changedWorld = true;
+		partChanged = true;
 		previousPart = currentPart;
 		switch (id)
 		{

@@ -39,8 +39,7 @@ public class SpiderScarer : MonoBehaviour {
 
 	private float CalcX() {
 		if(mooseman.transform.localScale.x>0) {
-			float x = mooseman.transform.position.x+xOffset;
-			return x;
+			return mooseman.transform.position.x+xOffset;
 		} else {
 			return mooseman.transform.position.x-xOffset;
 		}
@@ -79,7 +78,7 @@ public class SpiderScarer : MonoBehaviour {
 
 	private void CreateScare() {
 		Vector3 position = new Vector3(CalcX(), mooseman.transform.position.y+yOffset, mooseman.transform.position.z);
-		scareInstance = Instantiate(spiderPrefab, position, Quaternion.identity) as GameObject;
+		scareInstance = Instantiate(spiderPrefab, position, Quaternion.identity);
 		float scaleX = CalcScaleX(scareInstance.transform.localScale.x);
 		scareInstance.transform.localScale = new Vector3(scaleX, scareInstance.transform.localScale.y, scareInstance.transform.localScale.z);
 		scareInstance.transform.parent = this.transform;

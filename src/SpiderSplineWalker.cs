@@ -86,7 +86,6 @@ public class SpiderSplineWalker : MonoBehaviour {
         }
 
         Vector3 position = spline.GetPoint(inverse ? (1-progress) : progress);
-        Vector3 lastPosition = movingElement.position;
         movingElement.position = position;
     }
 }

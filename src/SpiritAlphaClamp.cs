@@ -19,7 +19,6 @@ public class SpiritAlphaClamp : Incarnation
 	/// </summary>
 	protected override void SetColor(float alpha)
 	{
-		Color color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, Mathf.Clamp(alpha, minAlpha, maxAlpha));
-		sprite.color = color;
+		sprite.color = new Color(sprite.color.r, sprite.color.g, sprite.color.b, Mathf.Clamp(alpha, minAlpha, maxAlpha));
 	}
 }

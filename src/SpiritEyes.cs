@@ -79,9 +79,9 @@ public class SpiritEyes : DoubleEndedTriggerBehaviour {
 
 	private void SetRotation() {
 		// Only z follows the value. The current x and y Euler angles are kept.
-		float xPos =eyes.transform.eulerAngles.x;
-		float yPos = eyes.transform.eulerAngles.y;
-		float zPos = Mathf.Lerp(minAngle, maxAngle, pvn.value);
-		eyes.transform.rotation = Quaternion.Euler(xPos, yPos, zPos);
+		float xAngle =eyes.transform.eulerAngles.x;
+		float yAngle = eyes.transform.eulerAngles.y;
+		float zAngle = Mathf.Lerp(minAngle, maxAngle, pvn.value);
+		eyes.transform.rotation = Quaternion.Euler(xAngle, yAngle, zAngle);
 	}
 }

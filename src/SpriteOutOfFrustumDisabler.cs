@@ -25,12 +25,11 @@ public class SpriteOutOfFrustumDisabler : MonoBehaviour
     {
         float screenCenterX = camera.transform.position.x;
 
-        float orthographicSize = camera.orthographicSize;
-        float tan = orthographicSize * camera.aspect;
+        float halfWidth = camera.orthographicSize * camera.aspect;
 
         float targetX = target.position.x;
 
-        return targetX < screenCenterX + tan + xTolerance
-            && targetX > screenCenterX - tan - xTolerance;
+        return targetX < screenCenterX + halfWidth + xTolerance
+            && targetX > screenCenterX - halfWidth - xTolerance;
     }
 }

@@ -50,7 +50,7 @@ public class Vakul : SingletonBehaviour<Vakul>
 
     public void Turn()
     {
-        animator.SetTrigger("Turn");
+        animator.SetTrigger(AnimationNames.TURN);
     }
 
     public void SetXScale(int xScale)
@@ -151,9 +151,9 @@ public class Vakul : SingletonBehaviour<Vakul>
         StarUSWWalk(attackSpline, huntTime);
     }
 
-    public void SetAttackSplinePoint(int id, Vector3 newZeroPoint)
+    public void SetAttackSplinePoint(int id, Vector3 newPoint)
     {
-        attackSpline.SetControlPoint(id, attackSpline.transform.InverseTransformPoint(newZeroPoint));
+        attackSpline.SetControlPoint(id, attackSpline.transform.InverseTransformPoint(newPoint));
     }
 
     private void Update()

@@ -53,21 +53,21 @@ public class VakulConeTracker : MonoBehaviour {
 
     // Constructs a raycast between emission point and end point
     // Returns true if MOOSEMAN is hit
-    bool RaycastMooseman(Vector2 direction)
+    bool RaycastMooseman(Vector2 targetPoint)
     {
         // Convenience representation at the start of raycast as 3-vector
         Vector3 originAsVector3 = emissionPoint.position;
         // Raycast uses 2-vectors for origin & direction
         Vector2 origin = new Vector2(originAsVector3.x, originAsVector3.y);
 
-        // Get the direction pointing from 2D origin to given 2D direction
-        Vector3 conversionDirection = new Vector3(direction.x, direction.y, 0) - originAsVector3;
+        // Get the direction pointing from 2D origin to given 2D target point
+        Vector3 conversionDirection = new Vector3(targetPoint.x, targetPoint.y, 0) - originAsVector3;
 
         Debug.DrawRay(originAsVector3, conversionDirection / conversionDirection.magnitude * raycastDistance, Color.white);
 
-        // direction is a target point, so direction - origin is the heading. Only the first
+        // targetPoint - origin is the heading. Only the first
         // collider in raycastMask counts, so cover on that mask hides the player.
-        RaycastHit2D hit = Physics2D.Raycast(origin, direction - origin, raycastDistance, raycastMask);
+        RaycastHit2D hit = Physics2D.Raycast(origin, targetPoint - origin, raycastDistance, raycastMask);
 
         // Constructs a raycast that ends when hits a collider and colors white by default
         // If encounters MOOSEMAN before anything else during raycast, it becomes visible

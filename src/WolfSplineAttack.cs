@@ -57,8 +57,8 @@ public class WolfSplineAttack : MonoBehaviour {
 
         transform.position = currentPosition;
         if (lookForward) {
-            Vector3 distance = oldPosition - transform.position;
-            float angle = Mathf.Atan2(distance.y, distance.x) * Mathf.Rad2Deg;
+            Vector3 direction = oldPosition - transform.position;
+            float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
             transform.rotation = Quaternion.Euler(0f, 0f, angle);
         }
     }
