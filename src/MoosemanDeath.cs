@@ -22,7 +22,7 @@ public class MoosemanDeath : SingletonBehaviour<MoosemanDeath>
         SceneManager.activeSceneChanged -= CleanSubscribers;
     }
 
-    public void CleanSubscribers(Scene scene, Scene mode)
+    public void CleanSubscribers(Scene scene, Scene next)
     {
         CleanSubscribers();
     }

@@ -21,10 +21,10 @@ public class MoosemanShadow : SingletonBehaviour<MoosemanShadow>
 
 	void Awake()
 	{
-		var idleAnimator = FindObjectOfType<IdleAnimationStarter>();
+		var idleAnimationStarter = FindObjectOfType<IdleAnimationStarter>();
 
 		// Registers with the first IdleAnimationStarter found, and throws if the scene has none.
-		idleAnimator.shadow = this;
+		idleAnimationStarter.shadow = this;
 	}
 
 	void Update()

@@ -83,8 +83,7 @@ public class OrtSlowWalkerBunchSpawner : MonoBehaviour {
         if (minPosition.x == 0) {
             minPosition = GetCenterPosition();
         }
-        float xShift = distance;
-        minPosition.x -= xShift;
+        minPosition.x -= distance;
         if (minPosition.x <= leftBorder.position.x || minPosition.x >= rightBorder.position.x || minPosition.x <= leftLinePoint.position.x && clipLeft) {
             return;
         }
@@ -96,8 +95,7 @@ public class OrtSlowWalkerBunchSpawner : MonoBehaviour {
         if (maxPosition.x == 0) {
             maxPosition = GetCenterPosition();
         }
-        float xShift = distance;
-        maxPosition.x += xShift;
+        maxPosition.x += distance;
         if (maxPosition.x >= rightBorder.position.x || maxPosition.x <= leftBorder.position.x || maxPosition.x <= leftLinePoint.position.x && clipLeft) {
             return;
         }

@@ -20,7 +20,7 @@ public class OrtSlowWalkerPositionalSpawner : OrtSlowWalkerSimpleSpawner
     {
         pool.SubscribeOnPooling(ToPool);
 
-        for (int start = 0; start < frontCountMax + backCountMax; start++)
+        for (int i = 0; i < frontCountMax + backCountMax; i++)
         {
             SpawnOrt();
         }
@@ -93,8 +93,8 @@ public class OrtSlowWalkerPositionalSpawner : OrtSlowWalkerSimpleSpawner
             minPosition = GetCenterPosition();
         }
 
-        float random = Random.Range(minDistance, maxDistance);
-        minPosition.x -= random;
+        float distance = Random.Range(minDistance, maxDistance);
+        minPosition.x -= distance;
 
         if(minPosition.x <= leftBorder.position.x || minPosition.x >= rightBorder.position.x)
         {
@@ -113,8 +113,8 @@ public class OrtSlowWalkerPositionalSpawner : OrtSlowWalkerSimpleSpawner
             maxPosition = GetCenterPosition();
         }
 
-        float random = Random.Range(minDistance, maxDistance);
-        maxPosition.x += random;
+        float distance = Random.Range(minDistance, maxDistance);
+        maxPosition.x += distance;
    
         if(maxPosition.x >= rightBorder.position.x || maxPosition.x <= leftBorder.position.x)
         {

@@ -68,8 +68,6 @@ public class OrtSlowWalkerSimpleSpawner : MonoBehaviour
         ort.transform.position = position;
         ort.transform.rotation = transform.rotation;
 
-        var slowWalker = ort.GetComponent<OrtSlowWalkerPosition>();
-
         sprites.Clear();
         MoosemanUtil.GetComponentsInChildrenRecursive(ort, sprites);
         foreach(SpriteRenderer sprite in sprites)
@@ -85,8 +83,7 @@ public class OrtSlowWalkerSimpleSpawner : MonoBehaviour
             ort.transform.SetParent(ortParent, true);
         }
         
-        int minSelect = 0;
-        int randomAnimation = Random.Range(minSelect, animationNames.Length);
+        int randomAnimation = Random.Range(0, animationNames.Length);
         ort.GetComponent<Animator>().Play(animationNames[randomAnimation], 0, Random.Range(0.0F, 1.0F));
 
         var randomXScale = Random.Range(xScaleMin, xScaleMax);

@@ -65,15 +65,14 @@ public class PathOfEyes : MonoBehaviour {
 	private float CalcY(int i, int num) {
 		// Splits MAX_Y into num equal bands with one eye in each: num 4 gives 2.5-high bands, and
 		// eye 1 lands in [2.5, 5).
-		float workspace = MAX_Y/num;
-		return i*workspace+Random.Range(0f, workspace);
+		float bandHeight = MAX_Y/num;
+		return i*bandHeight+Random.Range(0f, bandHeight);
 	}
 	
 	private float CalcX() {
 		// A positive x scale counts as facing right, so eyes appear on the side the marker faces.
 		if(moosemanMarker.transform.localScale.x>0) {
-			float x = moosemanMarker.transform.position.x+xOffset+Random.Range(0f,xRandom);
-			return x;
+			return moosemanMarker.transform.position.x+xOffset+Random.Range(0f,xRandom);
 		} else {
 			return moosemanMarker.transform.position.x-xOffset - Random.Range(0f,xRandom);
 		}

@@ -82,8 +82,7 @@ public class PeraArrowShot : SingletonBehaviour<PeraArrowShot>
 	{
 		peraAnimator.SetBool("WaitForShot", false);
 
-		var force = CalcForce();
-		Shoot(force);
+		Shoot(CalcForce());
 
 		pressed = false;
 	}
