@@ -65,8 +65,8 @@ public class VakulConeTracker : MonoBehaviour {
 
         Debug.DrawRay(originAsVector3, conversionDirection / conversionDirection.magnitude * raycastDistance, Color.white);
 
-        // targetPoint - origin is the heading. Only the first
-        // collider in raycastMask counts, so cover on that mask hides the player.
+        // targetPoint - origin is the heading. Only the first collider in raycastMask counts, so
+        // cover on that mask hides the player.
         RaycastHit2D hit = Physics2D.Raycast(origin, targetPoint - origin, raycastDistance, raycastMask);
 
         // Constructs a raycast that ends when hits a collider and colors white by default
